@@ -2189,7 +2189,7 @@ namespace REClientManager.FormHandlers
                   Inspector.Application.Session.GetItemFromID(formClients.SelectedEntryID, Type.Missing) as ContactItem;
                 ContactItem presentlyContactItem =
           Inspector.CurrentItem as ContactItem;
-
+                presentlyContactItem.ItemProperties["AssociatedClient"].Value = contactItem.EntryID;
 
                 SetHomeAddress(Convert.ToBoolean(ckbListingUseHomeAddress.Value));
             }
