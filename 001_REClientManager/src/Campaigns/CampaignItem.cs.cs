@@ -45,6 +45,16 @@ namespace REClientManager.Campaigns
         }
 
         /// <summary>
+        /// The Id as XML writes and reads it (XmlSerializer needs a public setter).
+        /// </summary>
+        [XmlElement("Id")]
+        public Guid XmlId
+        {
+            get { return id; }
+            set { SetID(value); }
+        }
+
+        /// <summary>
         /// Not written to XML. Type is set only by a derived class constructor, so the concrete
         /// class decides it.
         /// </summary>

@@ -52,7 +52,7 @@ namespace REClientManager.Common
             // A CampaignItemType value with no case here throws InvalidOperationException.
             switch (type)
             {
-                case CampaignItemType.TaskItem:
+                case CampaignItemType.Task:
 
                     return new TaskItem(app);
 

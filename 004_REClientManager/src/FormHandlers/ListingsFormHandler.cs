@@ -327,7 +327,7 @@ namespace REClientManager.FormHandlers
             string folderPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "RECM");
             folderPath = Path.Combine(folderPath, "DataDictionary");
             string dictionaryPath = Path.Combine(folderPath, "Listings");
-            var listDic = ObjectXMLSerializer<List<DictionaryRecord>>.Load(dictionaryPath, SerializedFormat.Xml);
+            var listDic = ObjectXMLSerializer<List<DictionaryRecord>>.Load(dictionaryPath, SerializedFormat.Document);
             GenerateTemplate(folderPath, listDic, cmbSelectMarketingTemplate, pathMarketingTemplate);
             Log.LogInfo(GeneralCategory, "Exiting ListingsFormHandler::BtnGenerateMarketingDoc_Click()");
         }
@@ -377,7 +377,7 @@ namespace REClientManager.FormHandlers
             string folderPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "RECM");
             folderPath = Path.Combine(folderPath, "DataDictionary");
             string dictionaryPath = Path.Combine(folderPath, "Listings");
-            var listDic = ObjectXMLSerializer<List<DictionaryRecord>>.Load(dictionaryPath, SerializedFormat.Xml);
+            var listDic = ObjectXMLSerializer<List<DictionaryRecord>>.Load(dictionaryPath, SerializedFormat.Document);
             GenerateTemplate(folderPath, listDic, cmbSelectReportsTemplate, pathListingTemplate);
             Log.LogInfo(GeneralCategory, "Exiting ListingsFormHandler::BtnGenerateListingReports_Click()");
         }
@@ -558,7 +558,7 @@ namespace REClientManager.FormHandlers
                 Directory.CreateDirectory(folderpath);
             }
             string serializationPath = Path.Combine(folderpath, "ListingsAttachments");
-            ObjectXMLSerializer<List<Attachment>>.Save(attachments, serializationPath, SerializedFormat.Xml);
+            ObjectXMLSerializer<List<Attachment>>.Save(attachments, serializationPath, SerializedFormat.Document);
             Log.LogInfo(GeneralCategory, "Exiting ListingsFormHandler::SerializeAttachments()");
         }
 
@@ -574,7 +574,7 @@ namespace REClientManager.FormHandlers
             string serializationPath = Path.Combine(folderpath, "ListingsAttachments");
             try
             {
-                attachments = ObjectXMLSerializer<List<Attachment>>.Load(serializationPath, SerializedFormat.Xml);
+                attachments = ObjectXMLSerializer<List<Attachment>>.Load(serializationPath, SerializedFormat.Document);
             }
             catch (FileNotFoundException)
             {
@@ -608,7 +608,7 @@ namespace REClientManager.FormHandlers
             string reportsPath = Path.Combine(folderpath, "ListingsReportsCbo");
             try
             {
-                marketingFiles = ObjectXMLSerializer<List<string>>.Load(marketingPath, SerializedFormat.Xml);
+                marketingFiles = ObjectXMLSerializer<List<string>>.Load(marketingPath, SerializedFormat.Document);
             }
             catch (FileNotFoundException)
             {
@@ -629,7 +629,7 @@ namespace REClientManager.FormHandlers
 
             try
             {
-                reportsFiles = ObjectXMLSerializer<List<string>>.Load(reportsPath, SerializedFormat.Xml);
+                reportsFiles = ObjectXMLSerializer<List<string>>.Load(reportsPath, SerializedFormat.Document);
             }
             catch (FileNotFoundException)
             {
@@ -665,7 +665,7 @@ namespace REClientManager.FormHandlers
                 Directory.CreateDirectory(folder);
             }
             folder = Path.Combine(folder, "ListingsReportsCbo");
-            ObjectXMLSerializer<List<string>>.Save(reportsFiles, folder, SerializedFormat.Xml);
+            ObjectXMLSerializer<List<string>>.Save(reportsFiles, folder, SerializedFormat.Document);
             Log.LogInfo(GeneralCategory, "Exiting ListingsFormHandler::SerializeListingCombosValues()");
         }
 
@@ -680,7 +680,7 @@ namespace REClientManager.FormHandlers
                 Directory.CreateDirectory(folder);
             }
             folder = Path.Combine(folder, "ListingsMarketingsCbo");
-            ObjectXMLSerializer<List<string>>.Save(marketingFiles, folder, SerializedFormat.Xml);
+            ObjectXMLSerializer<List<string>>.Save(marketingFiles, folder, SerializedFormat.Document);
             Log.LogInfo(GeneralCategory, "Exiting ListingsFormHandler::SerializeMarketingCombosValues()");
         }
 

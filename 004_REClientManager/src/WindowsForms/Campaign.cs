@@ -201,7 +201,7 @@ namespace REClientManager.WindowsForms
                     // dialog closes.
                     this.fileName = filename;
                     
-                    ObjectXMLSerializer<Campaigns.Campaign>.Save(this.campaignObject, filename, SerializedFormat.XML);
+                    ObjectXMLSerializer<Campaigns.Campaign>.Save(this.campaignObject, filename, SerializedFormat.Document);
 
                     if (closeForm)
                     {

@@ -622,7 +622,7 @@ namespace OutlookIO.OutlookWrapper
                 string comboname = System.IO.Path.Combine(recmPath, "ComboValues.xml");
                 if (File.Exists(comboname))
                 {
-                    ComboManager.ComboValuesManager = ObjectXMLSerializer<ComboManager>.Load(comboname, SerializedFormat.Xml);
+                    ComboManager.ComboValuesManager = ObjectXMLSerializer<ComboManager>.Load(comboname, SerializedFormat.Document);
                 }
                 else
                 {
@@ -634,7 +634,7 @@ namespace OutlookIO.OutlookWrapper
                     fsec.AddAccessRule(new FileSystemAccessRule("Users", FileSystemRights.Modify, AccessControlType.Allow));
                     
                     ComboManager.ComboValuesManager = new ComboManager();
-                    ObjectXMLSerializer<ComboManager>.Save(ComboManager.ComboValuesManager, comboname, SerializedFormat.Xml);
+                    ObjectXMLSerializer<ComboManager>.Save(ComboManager.ComboValuesManager, comboname, SerializedFormat.Document);
                     System.IO.File.SetAccessControl(comboname, fsec);
                 }
             }
@@ -799,7 +799,7 @@ namespace OutlookIO.OutlookWrapper
                             }
                             #endregion                          
                           
-                            ObjectXMLSerializer<REClientManager.Campaigns.Campaign>.Save(template.Campaign, serializedFile, SerializedFormat.Xml);                            
+                            ObjectXMLSerializer<REClientManager.Campaigns.Campaign>.Save(template.Campaign, serializedFile, SerializedFormat.Document);                            
 
                             //Copy attachment directory
                             if (folders != null && folders.Length > 0)

@@ -1,0 +1,6 @@
+namespace REClientManager.Campaigns
+{
+    public class AssociatedCampaignItem
+    {
+    }
+}
