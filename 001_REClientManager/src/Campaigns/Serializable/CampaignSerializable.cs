@@ -11,7 +11,7 @@ namespace REClientManager.Campaigns.Serializable
     [Serializable]
     public class CampaignSerializable : Campaign
     {
-        public CampaignSerializable()
+        internal CampaignSerializable()
         {
         }
 
