@@ -1,4 +1,4 @@
-// Stand-in for Microsoft.Office.Interop.Outlook (the Office host is not rebuilt): the enums the add-in uses.
+// Stand-in for Microsoft.Office.Interop.Outlook.OlDefaultFolders (the Office host is not rebuilt): the default folders a session hands out.
 namespace Microsoft.Office.Interop.Outlook
 {
     public enum OlDefaultFolders
@@ -13,17 +13,5 @@ namespace Microsoft.Office.Interop.Outlook
         olFolderNotes = 12,
         olFolderTasks = 13,
         olFolderDrafts = 16
-    }
-
-    public enum OlItemType
-    {
-        olMailItem = 0,
-        olAppointmentItem = 1,
-        olContactItem = 2,
-        olTaskItem = 3,
-        olJournalItem = 4,
-        olNoteItem = 5,
-        olPostItem = 6,
-        olDistributionListItem = 7
     }
 }

@@ -1,0 +1,40 @@
+// Stand-in for Microsoft.Office.Interop.Outlook.ItemProperty: one field of an item; Value reads and writes the same
+// value as the item's typed property for a built-in name (setting it raises the item's PropertyChange).
+using System.Reflection;
+
+namespace Microsoft.Office.Interop.Outlook
+{
+    public partial class ItemProperty
+    {
+        private readonly OutlookItem item;
+
+        internal ItemProperty(OutlookItem item, string name)
+        {
+            this.item = item;
+            Name = name;
+        }
+
+        public string Name { get; private set; }
+
+        public object Value
+        {
+            get
+            {
+                PropertyInfo builtIn = item.BuiltIn(Name);
+                return builtIn != null ? builtIn.GetValue(item, null) : item.GetValue(Name, null);
+            }
+            set
+            {
+                PropertyInfo builtIn = item.BuiltIn(Name);
+                if (builtIn != null)
+                {
+                    builtIn.SetValue(item, value, null);
+                }
+                else
+                {
+                    item.SetValue(Name, value);
+                }
+            }
+        }
+    }
+}
