@@ -19,23 +19,9 @@ namespace Microsoft.Office.Interop.Outlook
 
         public Inspectors Inspectors { get; private set; }
 
-        public NameSpace GetNamespace(string Type)
-        {
-            return Session;
-        }
-
         public Explorer ActiveExplorer()
         {
             return explorer;
-        }
-
-        /// <summary>A new item of the given kind for its default folder.</summary>
-        public object CreateItem(OlItemType ItemType)
-        {
-            OlDefaultFolders folder = ItemType == OlItemType.olContactItem ? OlDefaultFolders.olFolderContacts
-                : ItemType == OlItemType.olAppointmentItem ? OlDefaultFolders.olFolderCalendar
-                : ItemType == OlItemType.olTaskItem ? OlDefaultFolders.olFolderTasks : OlDefaultFolders.olFolderDrafts;
-            return Items.Create(this, Session.GetDefaultFolder(folder), Items.MessageClassOf(ItemType));
         }
 
         /// <summary>

@@ -21,7 +21,9 @@ namespace Microsoft.Office.Interop.Outlook
             get
             {
                 PropertyInfo builtIn = item.BuiltIn(Name);
-                return builtIn != null ? builtIn.GetValue(item, null) : item.GetValue(Name, null);
+                object defaultValue;
+                ItemProperties.UserFieldDefaults.TryGetValue(Name, out defaultValue);
+                return builtIn != null ? builtIn.GetValue(item, null) : item.GetValue(Name, defaultValue);
             }
             set
             {

@@ -44,11 +44,6 @@ namespace Microsoft.Office.Interop.Outlook
             return Create(folder.Application, folder, messageClass);
         }
 
-        public void Remove(int Index)
-        {
-            items.RemoveAt(Index - 1);
-        }
-
         public IEnumerator GetEnumerator()
         {
             return items.ToArray().GetEnumerator();

@@ -41,7 +41,7 @@ namespace Microsoft.Office.Interop.Outlook
         public string StoreID { get; set; }
 
         /// <summary>The top of the mailbox (the parent of the default folders).</summary>
-        public MAPIFolder Root { get; private set; }
+        internal MAPIFolder Root { get; private set; }
 
         /// <summary>The stores' top folders.</summary>
         public Folders Folders { get; private set; }
