@@ -115,7 +115,7 @@ namespace REClientManager.WindowsForms
                                             campaignItemForm.CampaignItem.Subject,
                                             campaignItemForm.CampaignItem.DaysOut.HasValue ? campaignItemForm.CampaignItem.DaysOut.ToString() : "None",
                                             campaignItemForm.CampaignItem.Date.HasValue ? campaignItemForm.CampaignItem.Date.Value.ToShortDateString() : "None", 
-                                            campaignItemForm.CampaignItem.Recur != Campaigns.Recur.None ? campaignItemForm.CampaignItem.Recur.ToString() : "N/A" };
+                                            campaignItemForm.CampaignItem.Recur != 0 ? campaignItemForm.CampaignItem.Recur.ToString() : "N/A" };
                     ListViewItem lvi = new ListViewItem(lviText);
                     lvi.Tag = campaignItemForm.CampaignItem.Id;
                     lvi.ImageIndex = (int)campaignItemForm.CampaignItem.Type;
@@ -262,9 +262,9 @@ namespace REClientManager.WindowsForms
                             {
                                 foreach (CampaignItemAttachments attachment in campaignItem.Attachments)
                                 {
-                                    if (attachment != null)
+                                    if (attachment != null && attachment.ShortFilePath != null)
                                     {
-                                        string sourceFileName = Path.Combine(folder, attachment.File);
+                                        string sourceFileName = Path.Combine(folder, attachment.ShortFilePath);
                                         File.Delete(sourceFileName);
                                     }
                                 }

@@ -143,14 +143,14 @@ namespace REClientManager.WindowsForms
             switch (FocusLocation)
             {
                 case FocusLocation.Body:
-                case FocusLocation.None:
+                case FocusLocation.NoWhere:
                 case FocusLocation.Subject:
                     base.BtnInsertMergeField_Click(sender, e);
                     break;
-                case FocusLocation.ToLine:
+                case FocusLocation.To:
                     // The To and Cc lines accept only the client and spouse email fields; the
                     // chosen field replaces the selected text, followed by "; " as a separator.
-                    if ((MergeFields)cboMergeField.SelectedValue == MergeFields.ClientEmail || (MergeFields)cboMergeField.SelectedValue == MergeFields.SpouseEmail)
+                    if ((MergeFields)cboMergeField.SelectedValue == MergeFields.ClientEmailAddress || (MergeFields)cboMergeField.SelectedValue == MergeFields.SpouseEmailAddress)
                     {
                         txtTo.Text = txtTo.Text.Substring(0, txtTo.SelectionStart) + cboMergeField.Text + "; " + txtTo.Text.Substring(txtTo.SelectionStart + txtTo.SelectionLength);
                     }
@@ -159,8 +159,8 @@ namespace REClientManager.WindowsForms
                         MessageBox.Show(this, "Only client and spouse email merge fields are allowed in the To field", "RECM", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
                     break;
-                case FocusLocation.CcLine:
-                    if ((MergeFields)cboMergeField.SelectedValue == MergeFields.ClientEmail || (MergeFields)cboMergeField.SelectedValue == MergeFields.SpouseEmail)
+                case FocusLocation.CC:
+                    if ((MergeFields)cboMergeField.SelectedValue == MergeFields.ClientEmailAddress || (MergeFields)cboMergeField.SelectedValue == MergeFields.SpouseEmailAddress)
                     {
                         txtCC.Text = txtCC.Text.Substring(0, txtCC.SelectionStart) + cboMergeField.Text + "; " + txtCC.Text.Substring(txtCC.SelectionStart + txtCC.SelectionLength);
                     }
@@ -313,8 +313,8 @@ namespace REClientManager.WindowsForms
             // A To entry passes if it looks like an address or equals the client or spouse
             // merge-field text after trimming.
             System.Text.RegularExpressions.Regex regex = new System.Text.RegularExpressions.Regex(@"^[A-Za-z0-9._%+-]+@[A-Za-z0-9.-]+\.[A-Za-z]{2,6}$");
-            string clientEmail = Enums.GetDescription(MergeFields.ClientEmail).Trim();
-            string spouseEmail = Enums.GetDescription(MergeFields.SpouseEmail).Trim();
+            string clientEmail = Enums.GetDescription(MergeFields.ClientEmailAddress).Trim();
+            string spouseEmail = Enums.GetDescription(MergeFields.SpouseEmailAddress).Trim();
 
             string[] emailAddrs = txtTo.Text.Trim().Split(new Char[] { ';' });
 
@@ -361,20 +361,20 @@ namespace REClientManager.WindowsForms
 
         private void TxtTo_Enter(object sender, EventArgs e)
         {
-            FocusLocation = FocusLocation.ToLine;
+            FocusLocation = FocusLocation.To;
         }
 
         private void TxtCC_Enter(object sender, EventArgs e)
         {
-            FocusLocation = FocusLocation.CcLine;
+            FocusLocation = FocusLocation.CC;
         }
 
         private void TxtCC_Validating(object sender, System.ComponentModel.CancelEventArgs e)
         {
             string error = null;
             System.Text.RegularExpressions.Regex regex = new System.Text.RegularExpressions.Regex(@"^[A-Za-z0-9._%+-]+@[A-Za-z0-9.-]+\.[A-Za-z]{2,6}$");
-            string clientEmail = Enums.GetDescription(MergeFields.ClientEmail);
-            string spouseEmail = Enums.GetDescription(MergeFields.SpouseEmail);
+            string clientEmail = Enums.GetDescription(MergeFields.ClientEmailAddress);
+            string spouseEmail = Enums.GetDescription(MergeFields.SpouseEmailAddress);
 
             string[] emailAddrs = txtCC.Text.Split(new Char[] { ';' });
 

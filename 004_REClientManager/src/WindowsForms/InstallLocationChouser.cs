@@ -28,7 +28,7 @@ namespace REClientManager.WindowsForms
         {
             InitializeComponent();
             // No means nothing has been chosen yet, and the FormClosing handler depends on that.
-            Result = RECMFoldersLocation.No;
+            Result = RECMFoldersLocation.NotSelected;
         }
 
         #endregion
@@ -54,13 +54,13 @@ namespace REClientManager.WindowsForms
         {
             // Result must be set before Close, because Close raises FormClosing, which cancels
             // while Result is No.
-            Result = RECMFoldersLocation.PersonalFolders;
+            Result = RECMFoldersLocation.PublicFolders;
             Close();
         }
 
         private void BtnContacts_Click(object sender, EventArgs e)
         {
-            Result = RECMFoldersLocation.Contacts;
+            Result = RECMFoldersLocation.ContactsFolder;
             Close();
         }
 
@@ -68,7 +68,7 @@ namespace REClientManager.WindowsForms
         {
             // While Result is still No the close is cancelled, so the dialog stays open until a
             // button sets a location.
-            if (Result == RECMFoldersLocation.No)
+            if (Result == RECMFoldersLocation.NotSelected)
             {
                 e.Cancel = true;
             }

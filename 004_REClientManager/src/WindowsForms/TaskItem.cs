@@ -31,7 +31,7 @@ namespace REClientManager.WindowsForms
                 this.Text = "New Task";
                 // The merge field list is built with an extra argument of 5, unlike the status and
                 // priority lists.
-                this.cboMergeField.DataSource = Enums.GetEnumItemList(typeof(MergeFields), 5);
+                this.cboMergeField.DataSource = Enums.GetEnumItemList(typeof(MergeFields), new object[] { 5 });
             }
             catch (Exception ex)
             {
