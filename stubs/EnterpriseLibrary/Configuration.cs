@@ -4,14 +4,6 @@ using System.Configuration;
 using System.IO;
 using System.Xml;
 
-namespace Microsoft.Practices.EnterpriseLibrary.Common
-{
-}
-
-namespace Microsoft.Practices.EnterpriseLibrary.Common.Configuration.ObjectBuilder
-{
-}
-
 namespace Microsoft.Practices.EnterpriseLibrary.Common.Configuration
 {
     public interface IConfigurationSource
@@ -64,5 +56,15 @@ namespace Microsoft.Practices.EnterpriseLibrary.Common.Configuration
         {
             return new T();
         }
+    }
+}
+
+namespace Microsoft.Practices.EnterpriseLibrary.Common.Configuration.ObjectBuilder
+{
+    /// <summary>
+    /// Log.cs imports this namespace; nothing of it is used, and a namespace needs a type to exist.
+    /// </summary>
+    internal static class ObjectBuilderNamespace
+    {
     }
 }

@@ -113,7 +113,7 @@ namespace REClientManager.WindowsForms
             this.rdoDaysOut.TabIndex = 2;
             this.rdoDaysOut.Text = "Days out";
             this.rdoDaysOut.UseVisualStyleBackColor = true;
-            this.rdoDaysOut.CheckedChanged += new System.EventHandler(this.R_CheckedChanged)doDaysOut;
+            this.rdoDaysOut.CheckedChanged += new System.EventHandler(this.RdoDaysOut_CheckedChanged);
             // 
             // pnlDaysOut
             // 
@@ -174,7 +174,7 @@ namespace REClientManager.WindowsForms
             this.rdoDate.TabIndex = 4;
             this.rdoDate.Text = "Date";
             this.rdoDate.UseVisualStyleBackColor = true;
-            this.rdoDate.CheckedChanged += new System.EventHandler(this.R_CheckedChanged)doDate;
+            this.rdoDate.CheckedChanged += new System.EventHandler(this.RdoDate_CheckedChanged);
             // 
             // pnlDate
             // 
