@@ -58,6 +58,11 @@ namespace REClientManager.Common
             return newHash;
         }
 
+        public static bool IsValidEmail(string email)
+        {
+            return regex.IsMatch(email);
+        }
+
         /// <summary>
         /// Fills any missing stored values with "-1" and resets the install date on first run or
         /// after a new version is flagged, then accepts either a valid key or a running trial.
