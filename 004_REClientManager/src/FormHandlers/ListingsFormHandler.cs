@@ -523,13 +523,13 @@ namespace REClientManager.FormHandlers
                             // combo on the form would stop its list from being saved.
                             switch ((comboBox as ControlClass).Name)
                             {
-                                case "cmbMarketingTemplate":
+                                case "cmbSelectMarketingTemplate":
                                     if (!string.IsNullOrEmpty(pathMarketingTemplate))
                                     {
                                         SerializeMarketingCombosValues(folderPath);
                                     }
                                     break;
-                                case "cmbSelectReport":
+                                case "cmbSelectReportsTemplate":
                                     if (!string.IsNullOrEmpty(pathListingTemplate))
                                     {
                                         SerializeListingCombosValues(folderPath);

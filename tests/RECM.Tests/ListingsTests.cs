@@ -1,0 +1,324 @@
+// Listings form jobs (issue 5): each test opens a listing contact through ListingsFormHandler.Init, as Outlook's
+// NewInspector does, and raises the stand-in form controls' events; dialogs are answered through Modal.
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Microsoft.Office.Interop.Outlook;
+using Microsoft.Vbe.Interop.Forms;
+using RECM.Tests.Helpers;
+using REClientManager;
+using REClientManager.Common;
+using REClientManager.FormHandlers;
+using Xunit;
+using Application = Microsoft.Office.Interop.Outlook.Application;
+using ComboBox = System.Windows.Forms.ComboBox;
+using ListView = System.Windows.Forms.ListView;
+using TextBox = System.Windows.Forms.TextBox;
+
+namespace RECM.Tests
+{
+    public class ListingsTests
+    {
+        private const string Info = "Property Information", Agreements = "Agreements", Offer = "Offer", Contacts = "Contacts";
+        private static readonly string Recm = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "RECM");
+        private static readonly string Work = Path.Combine(Path.GetTempPath(), "recm-listings");
+
+        private readonly Application app = new Application();
+        private readonly ContactItem client, listing;
+        private Inspector inspector;
+
+        public ListingsTests()
+        {
+            if (Directory.Exists(Recm))
+                Directory.Delete(Recm, true);
+            if (Directory.Exists(Work))
+                Directory.Delete(Work, true);
+            Directory.CreateDirectory(Work);
+            ComboManager.ComboValuesManager = new ComboManager();
+            MAPIFolder clients = ((MAPIFolder)app.Session.GetDefaultFolder(OlDefaultFolders.olFolderInbox).Parent).Folders.Add("Contacts - Real Estate", OlDefaultFolders.olFolderContacts);
+            client = (ContactItem)clients.Items.Add("IPM.Contact.RECMClients");
+            client.FullName = "Ann Lee";
+            client.HomeAddress = "12 Oak St\r\nSpringfield, IL 62701";
+            client.Save();
+            listing = (ContactItem)clients.Folders.Add("Listings", OlDefaultFolders.olFolderContacts).Items.Add("IPM.Contact.RECMListings");
+        }
+
+        // A listing already linked to the client and saved, as the save check wants it.
+        private void SaveLinked()
+        {
+            listing.ItemProperties["AssociatedClient"].Value = client.EntryID;
+            listing.ItemProperties["TransactionName"].Value = "12 Oak St";
+            listing.Save();
+        }
+
+        private void Open()
+        {
+            listing.Display(false);
+            inspector = app.Inspectors[app.Inspectors.Count];
+            new ListingsFormHandler().Init(inspector);
+            C(Info, "txtTransactionName").Text = (string)listing.ItemProperties["TransactionName"].Value;
+        }
+
+        private void Reopen()
+        {
+            Assert.Empty(Run(() => inspector.Close(OlInspectorClose.olSave)));
+            Open();
+        }
+
+        private ControlClass C(string page, string name)
+        {
+            return (ControlClass)((UserForm)inspector.ModifiedFormPages[page]).Controls._GetItemByName(name);
+        }
+
+        // Runs the action, answering its dialogs; returns the texts of the message boxes shown.
+        private static List<string> Run(Action action, Action<Form> answer = null)
+        {
+            var texts = new List<string>();
+            Modal.Answer(action, f =>
+            {
+                if (f.GetType().Name == "MessageBoxForm")
+                    texts.Add(Modal.Text(f));
+                if (answer != null)
+                    answer(f);
+            });
+            return texts;
+        }
+
+        private static IEnumerable<T> All<T>(System.Windows.Forms.Control parent) where T : System.Windows.Forms.Control
+        {
+            foreach (System.Windows.Forms.Control c in parent.Controls)
+            {
+                if (c is T)
+                    yield return (T)c;
+                foreach (T t in All<T>(c))
+                    yield return t;
+            }
+        }
+
+        // Answers Mono's open/save file dialog with a path.
+        private static void PickFile(Form f, string path)
+        {
+            All<ComboBox>(f).First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+            All<Button>(f).First(b => b.Text == "Open" || b.Text == "Save").PerformClick();
+        }
+
+        [Fact]
+        public void SaveNeedsClientAndTransactionNameThenSetsFileAs()
+        {
+            Open();
+            Assert.Contains("Please link to client", Run(() => listing.Save()));
+            Run(() => C(Info, "btnSelectClient").FireClick(), f =>
+            {
+                Modal.Find<ListView>(f, "lvClients").Items[0].Selected = true;
+                Modal.Click(f, "btnOK");
+            });
+            C(Info, "ckbListingUseHomeAddress").Value = true;
+            C(Info, "ckbListingUseHomeAddress").FireChange();
+            Assert.Equal(client.HomeAddress, listing.HomeAddress);
+            Assert.True(C(Info, "Address").Locked);
+            Assert.Contains("Please enter transaction name", Run(() => listing.Save()));
+            Assert.Equal("", listing.EntryID);
+
+            C(Info, "chkUseStreetAddress").Value = true;
+            C(Info, "chkUseStreetAddress").FireChange();
+            Assert.Empty(Run(() => listing.Save()));
+            Assert.Equal("Ann Lee 12 Oak St", listing.FileAs);
+            Assert.Equal("Ann Lee", listing.ItemProperties["ActualClientName"].Value);
+            Reopen();
+            Assert.Equal(client.EntryID, C(Info, "FullName").Tag);
+        }
+
+        [Fact]
+        public void PickedDatesGetOneReminderEachAndClearOfferDeletesThem()
+        {
+            listing.ItemProperties["Schedule Office Tour"].Value = new DateTime(4501, 1, 1);
+            listing.ItemProperties["Deadline Closing"].Value = new DateTime(2027, 6, 1);
+            SaveLinked();
+            Open();
+            Run(() => C(Agreements, "btnScheduleOfficeTour").FireClick(), f =>
+            {
+                Modal.Find<MonthCalendar>(f, "calendar").SetDate(new DateTime(2027, 3, 5));
+                Modal.Click(f, "btnOK");
+            });
+            Assert.Equal(new DateTime(2027, 3, 5), listing.ItemProperties["Schedule Office Tour"].Value);
+            Run(() => C(Agreements, "btnRemindScheduleOfficeTour").FireClick());
+            listing.ItemProperties["Schedule Office Tour"].Value = new DateTime(2027, 3, 6);
+            Run(() => C(Agreements, "btnRemindScheduleOfficeTour").FireClick());
+            Run(() => C(Offer, "btnRemindDeadlineClosing").FireClick());
+            Items calendar = app.Session.GetDefaultFolder(OlDefaultFolders.olFolderCalendar).Items;
+            Assert.Equal(2, calendar.Count);
+            var tour = (AppointmentItem)calendar[1];
+            Assert.Equal("Office Tour: Ann Lee - 12 Oak St", tour.Subject);
+            Assert.Equal(new DateTime(2027, 3, 6), tour.Start);
+            Assert.Equal(tour.EntryID, listing.ItemProperties["RemindScheduleOfficeTourEntryID"].Value);
+
+            Run(() => C(Offer, "btnClearOffer").FireClick(), f => f.DialogResult = DialogResult.Yes);
+            Assert.Equal(1, calendar.Count);
+            Assert.Equal(new DateTime(4501, 1, 1), listing.ItemProperties["Deadline Closing"].Value);
+        }
+
+        [Fact]
+        public void CommissionAndFeesFollowPriceAndPercents()
+        {
+            Open();
+            listing.ItemProperties["Price List"].Value = 250000.0;
+            listing.ItemProperties["Price Sale"].Value = 300000.0;
+            listing.ItemProperties["Commission Seller Agent %"].Value = 0.03;
+            listing.ItemProperties["Fee Referral Percent"].Value = 0.25;
+            listing.ItemProperties["Fee Office Percentage"].Value = 0.1;
+            C(Info, "txtSalePrice").FireExit();
+            Assert.Equal(9000.0, (double)listing.ItemProperties["Commission Seller Agent $"].Value, 6);
+            Assert.Equal(2250.0, (double)listing.ItemProperties["Fee Refferal Dollar"].Value, 6);
+            Assert.Equal(900.0, (double)listing.ItemProperties["Fee Office Dollar"].Value, 6);
+            listing.ItemProperties["Commission Seller Agent $"].Value = 6000.0;
+            C(Info, "txtCommissionSADollar").FireExit();
+            Assert.Equal(0.02, (double)listing.ItemProperties["Commission Seller Agent %"].Value, 6);
+        }
+
+        [Fact]
+        public void PhotoIsCopiedShownPreviewedKeptAndDeleted()
+        {
+            string photo = Path.Combine(Work, "house.jpg");
+            using (var bmp = new Bitmap(80, 60))
+                bmp.Save(photo, System.Drawing.Imaging.ImageFormat.Jpeg);
+            SaveLinked();
+            Open();
+            Run(() => C(Info, "btnBrowseListingPhoto1").FireClick(), f => PickFile(f, photo));
+            string copy = C(Info, "imgListingPhoto1").Tag;
+            Assert.Equal(Path.Combine(Recm, "Images"), Path.GetDirectoryName(copy));
+            Assert.True(File.Exists(copy));
+            Assert.Equal("house", C(Info, "txtListingPhoto1").Text);
+            Reopen();
+            Assert.Equal(copy, C(Info, "imgListingPhoto1").Tag);
+            Assert.NotNull(C(Info, "imgListingPhoto1").Picture);
+            var shown = new List<Form>();
+            Run(() => C(Info, "imgListingPhoto1").FireDblClick(), shown.Add);
+            Assert.IsType<ImagePreview>(shown.Single());
+            Run(() => C(Info, "btnDeleteImage1").FireClick());
+            Assert.False(File.Exists(copy));
+            Reopen();
+            Assert.True(string.IsNullOrEmpty(C(Info, "imgListingPhoto1").Tag));
+        }
+
+        [Fact]
+        public void WebLinkOpensOnlyAValidUrl()
+        {
+            Open();
+            C(Info, "txtLinkPropertyWebsite").Text = "www.example.com";
+            Assert.Contains("Enter valid URL for Property Website and make sure it starts with 'http://'",
+                Run(() => C(Info, "btnBrowsePropertyWebsite").FireClick()));
+            // A valid URL goes to the shell, which on this machine has no browser to open it with.
+            C(Info, "txtLinkPropertyWebsite").Text = "http://www.example.com/home";
+            Assert.Throws<System.ComponentModel.Win32Exception>(() => C(Info, "btnBrowsePropertyWebsite").FireClick());
+        }
+
+        [Fact]
+        public void ValueListsAreEditedKeptAndSubdivisionsFollowTheArea()
+        {
+            SaveLinked();
+            Open();
+            Action<ControlClass, string, string> edit = (combo, text, lines) =>
+            {
+                combo.Text = text;
+                Run(() => combo.FireChange(), f => { Modal.Find<TextBox>(f, "txtValues").Text = lines; Modal.Click(f, "btnOK"); });
+            };
+            edit(C(Info, "cboArea"), Globals.EditItemText, "North\r\nSouth");
+            C(Info, "cboArea").Text = "North";
+            C(Info, "cboArea").FireChange();
+            edit(C(Info, "cboSubdivision"), Globals.EditItemText, "Elm Park");
+            Assert.Equal("", C(Info, "cboSubdivision").Text);
+            Assert.Equal(2, C(Info, "cboSubdivision").ListCount);
+            C(Info, "cboArea").Text = "South";
+            C(Info, "cboArea").FireChange();
+            Assert.Equal(1, C(Info, "cboSubdivision").ListCount);
+
+            ComboManager.ComboValuesManager = ObjectXMLSerializer<ComboManager>.Load(Path.Combine(Recm, "ComboValues.xml"), SerializedFormat.Document);
+            Reopen();
+            Assert.Equal(new object[] { "North", "South", Globals.EditItemText },
+                Enumerable.Range(0, 3).Select(i => C(Info, "cboArea").get_List(i, 0)));
+        }
+
+        [Fact]
+        public void MarketingDocumentIsFilledFromTheDataDictionaryAndTheTemplateKept()
+        {
+            Directory.CreateDirectory(Path.Combine(Recm, "DataDictionary"));
+            ObjectXMLSerializer<List<DictionaryRecord>>.Save(new List<DictionaryRecord>
+            {
+                new DictionaryRecord { MergeField = "RECMListing_Name", SourceField = "TransactionName" },
+                new DictionaryRecord { MergeField = "RECMListing_Beds", SourceField = "Bedrooms", SpecialCondition = "NumberBeforeTextCondition", Singular = "bedroom", Plural = "bedrooms" }
+            }, Path.Combine(Recm, "DataDictionary", "Listings"), SerializedFormat.Document);
+            string template = Path.Combine(Work, "flyer.dot"), doc = Path.Combine(Work, "flyer.doc");
+            File.WriteAllText(template, "For sale: RECMListing_Name, RECMListing_Beds.");
+            listing.ItemProperties["Bedrooms"].Value = 3;
+            SaveLinked();
+            Open();
+            Run(() => C(Agreements, "btnBrowseMarketingDoc").FireClick(), f => PickFile(f, template));
+            var texts = Run(() => C(Agreements, "btnGenerateMarketingDoc").FireClick(), f =>
+            {
+                if (f.GetType().Name != "MessageBoxForm")
+                    PickFile(f, doc);
+            });
+            Assert.Equal(new[] { "The report has beed succesfully generated." }, texts);
+            Assert.Equal("For sale: 12 Oak St, 3 bedrooms.", File.ReadAllText(doc));
+            Reopen();
+            Assert.Equal(template, C(Agreements, "cmbSelectMarketingTemplate").get_List(0, 0));
+        }
+
+        [Fact]
+        public void AttachmentsAreAddedOpenedAndRemoved()
+        {
+            string file = Path.Combine(Work, "offer.doc");
+            File.WriteAllText(file, "offer");
+            SaveLinked();
+            Open();
+            Run(() => C(Agreements, "btnAttach").FireClick(), f => PickFile(f, file));
+            ControlClass list = C(Agreements, "listboxAttachments");
+            Assert.Equal("offer.doc", list.get_List(0, 0));
+            list.ListIndex = 0;
+            Assert.Empty(Run(() => list.FireDblClick()));
+            Reopen();
+            list = C(Agreements, "listboxAttachments");
+            Assert.Equal(1, list.ListCount);
+            list.ListIndex = 0;
+            Assert.Empty(Run(() => C(Agreements, "btnRemoveAttachment").FireClick()));
+            Assert.Equal(0, list.ListCount);
+            Assert.Empty(ObjectXMLSerializer<List<REClientManager.Common.Attachment>>.Load(Path.Combine(Recm, "Listings", "ListingsAttachments"), SerializedFormat.Document));
+        }
+
+        [Fact]
+        public void TransactionContactIsLookedUpRestoredOpenedGivenAnAppointmentAndCleared()
+        {
+            var bob = (ContactItem)app.Session.GetDefaultFolder(OlDefaultFolders.olFolderContacts).Items.Add();
+            bob.FullName = "Bob Roe";
+            bob.CompanyName = "Title Co";
+            bob.MobileTelephoneNumber = "555-0101";
+            bob.Save();
+            SaveLinked();
+            Open();
+            Run(() => C(Contacts, "btnContactLookupTitle").FireClick(), f =>
+            {
+                Modal.Find<ListView>(f, "lvContacts").Items[0].Selected = true;
+                Modal.Click(f, "btnOK");
+            });
+            Assert.Equal("Title Co", C(Contacts, "txtContactTitleCompany").Text);
+            Run(() => listing.Save());
+            bob.MobileTelephoneNumber = "555-0202";
+            bob.Save();
+            Reopen();
+            Assert.Equal("Bob Roe", C(Contacts, "txtContactTitleName").Text);
+            Assert.Equal("555-0202", C(Contacts, "txtContactTitleCell").Text);
+
+            Assert.Empty(Run(() => C(Contacts, "btnContactOpenTitle").FireClick()));
+            Assert.Contains(app.Inspectors.Cast<Inspector>(), i => i.CurrentItem == bob);
+            Assert.Empty(Run(() => C(Contacts, "btnContactApptTitle").FireClick()));
+            var appt = (AppointmentItem)app.Inspectors.Cast<Inspector>().Last().CurrentItem;
+            Assert.Equal("Title/Escrow Officer Bob Roe", appt.Subject);
+            Assert.Empty(Run(() => C(Contacts, "btnContactClearTitle").FireClick()));
+            Assert.Equal("", C(Contacts, "txtContactTitleName").Text);
+            Assert.True(string.IsNullOrEmpty(C(Contacts, "txtContactTitleName").Tag));
+        }
+    }
+}
