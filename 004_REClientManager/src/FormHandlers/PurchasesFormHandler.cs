@@ -13,12 +13,12 @@ using Microsoft.Vbe.Interop.Forms;
 using mscomctl;
 using REClientManager.CandidateProperties;
 using REClientManager.Common;
-using REClientManager.Common.Configuration;
+using REClientManager.WindowsForms;
 using Attachment = REClientManager.Common.Attachment;
 using ComboBox = Microsoft.Vbe.Interop.Forms.ComboBox;
 using Configuration = System.Configuration.Configuration;
 using Control = Microsoft.Vbe.Interop.Forms.Control;
-using DataFormats = REClientManager.Common.DataFormats;
+using DataFormats = System.Windows.Forms.DataFormats;
 using Exception = System.Exception;
 using Font = System.Drawing.Font;
 using ListBox = Microsoft.Vbe.Interop.Forms.ListBox;
@@ -485,6 +485,7 @@ namespace REClientManager.FormHandlers
                     txtBox2.Text = frm.SelectedClientName;
                     txtBox.Tag = frm.SelectedEntryID;
                     var contactClient = Inspector.Application.Session.GetItemFromID(frm.SelectedEntryID, Type.Missing) as ContactItem;
+                    GetCurrentItem().ItemProperties["AssociatedClient"].Value = contactClient.EntryID;
                 }
             }
             Log.LogInfo(GeneralCategory, "Exiting PurchasesFormHandler::BtnSelectClient_Click()");
@@ -507,7 +508,7 @@ namespace REClientManager.FormHandlers
                 MessageBox.Show( err.Message );
             }
         }
-        private void BtnContactLookupAttorneyt_Click() {
+        private void BtnContactLookupAttorney_Click() {
             try {
                 LookupContact("txtContactAttorneyName", "txtContactAttorneyCompany", "txtContactAttorneyCell",
                     "txtContactAttorneyWork");
@@ -892,7 +893,7 @@ namespace REClientManager.FormHandlers
                 MessageBox.Show( err.Message );
             }
         }
-        private void BtnContactClearAttorneyt_Click() {
+        private void BtnContactClearAttorney_Click() {
             try {
                 ClearContact("txtContactAttorneyName", "txtContactAttorneyCompany", "txtContactAttorneyCell",
                     "txtContactAttorneyWork");
@@ -1390,6 +1391,7 @@ namespace REClientManager.FormHandlers
                 CandidatePropertyLog logEntry = new CandidatePropertyLog();
                 logEntry.StreetAddress = currentContact.BusinessAddressStreet;
                 logEntry.Address = currentContact.BusinessAddress;
+                logEntry.PropertyID = mlsIDText.ToString();
 
                 // Add returns false for an address that already exists. In that case nothing is
                 // added to the list view.
@@ -1428,7 +1430,7 @@ namespace REClientManager.FormHandlers
                     currentPropertyGuid = logEntry.Guid;
                     SetCandidatePropertyLog(logEntry);
 
-                    // Browsing needs an MLS id, and a newly added entry has none until one is set.
+                    // Browsing needs an MLS id.
                     if (string.IsNullOrEmpty(logEntry.PropertyID))
                     {
                         btnCandidateBrowseProperty.Enabled = false;
@@ -1977,7 +1979,7 @@ namespace REClientManager.FormHandlers
                 contact.ItemProperties["Cash"].Value = null;
                 contact.ItemProperties["Financing Seller"].Value = null;
                 contact.ItemProperties["Financing Other"].Value = null;
-                contact.ItemProperties["Purcase Price Total"].Value = null;
+                contact.ItemProperties["Purchase Price Total"].Value = null;
                 contact.ItemProperties["Seller Paid Closing Costs"].Value = null;
                 contact.ItemProperties["Contingent On Appraisal"].Value = null;
                 contact.ItemProperties["Contingent On Financing"].Value = null;
@@ -2503,7 +2505,7 @@ namespace REClientManager.FormHandlers
                 // The file is referenced by path, not copied, so the entry breaks if the file is
                 // moved. The whole list is saved after every change.
                 attachments.Add(attachMe);
-                object index = 0;
+                object index = listboxAttachments.ListCount;
                 listboxAttachments.AddItem(ref filesname, ref index);
                 SerializeAttachments();
             }
