@@ -206,6 +206,7 @@ namespace RECM.Tests
             C(Candidates, "btnSaveLog").FireClick();
             Assert.Equal("MLS9", list.ListItems[2].ListSubItems[2].Text);
 
+            C(Req, "FullName").Text = "Ann Lee";
             C(Candidates, "btnCandidateShowings").FireClick();
             Assert.Equal("Ann Lee: Showing 1 Elm St", ((AppointmentItem)app.Inspectors.Cast<Inspector>().Last().CurrentItem).Subject);
 
@@ -224,33 +225,24 @@ namespace RECM.Tests
         [Fact]
         public void ConfiguredMlsUrlIsSavedAndUsedByBrowse()
         {
+            // The "site" is a script in the work folder, so the shell runs it and the test sees what was opened.
+            string url = Path.Combine(Work, "mls-{0}.sh"), opened = Path.Combine(Work, "opened");
+            File.WriteAllText(string.Format(url, "MLS1"), "#!/bin/sh\necho \"$0\" > " + opened + "\n");
+            System.Diagnostics.Process.Start("chmod", "+x " + string.Format(url, "MLS1")).WaitForExit();
             Open();
             Run(() => C(Candidates, "btnConfigMLSURL").FireClick(), f =>
             {
-                Modal.Find<TextBox>(f, "txtMLSURL").Text = "http://mls.example/{0}";
+                Modal.Find<TextBox>(f, "txtMLSURL").Text = url;
                 Modal.Click(f, "btnOK");
             });
             Configuration.Load();
-            Assert.Equal("http://mls.example/{0}", Configuration.AppConfiguration.MLSURL);
+            Assert.Equal(url, Configuration.AppConfiguration.MLSURL);
 
-            // The shell opens the URL through xdg-open: a stand-in one writes down what it was given.
-            string opened = Path.Combine(Work, "opened");
-            File.WriteAllText(Path.Combine(Work, "xdg-open"), "#!/bin/sh\necho \"$1\" > " + opened + "\n");
-            System.Diagnostics.Process.Start("chmod", "+x " + Path.Combine(Work, "xdg-open")).WaitForExit();
-            string path = Environment.GetEnvironmentVariable("PATH");
-            Environment.SetEnvironmentVariable("PATH", Work + ":" + path);
-            try
-            {
-                AddCandidate("1 Elm St", "MLS1");
-                C(Candidates, "btnCandidateBrowseProperty").FireClick();
-                for (int i = 0; i < 50 && !File.Exists(opened); i++)
-                    System.Threading.Thread.Sleep(100);
-            }
-            finally
-            {
-                Environment.SetEnvironmentVariable("PATH", path);
-            }
-            Assert.Equal("http://mls.example/MLS1", File.ReadAllText(opened).Trim());
+            AddCandidate("1 Elm St", "MLS1");
+            C(Candidates, "btnCandidateBrowseProperty").FireClick();
+            for (int i = 0; i < 50 && !File.Exists(opened); i++)
+                System.Threading.Thread.Sleep(100);
+            Assert.Equal(string.Format(url, "MLS1"), File.ReadAllText(opened).Trim());
         }
 
         [Fact]
