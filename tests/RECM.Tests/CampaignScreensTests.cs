@@ -193,7 +193,9 @@ namespace RECM.Tests
 
             to.Text = "<Client Email Address>; joe@example.com; ";
             Ctl<TextBox>(form, "txtCC").Text = "<Spouse Email Address>; ";
-            Ctl<TextBox>(form, "txtSubject").Text = "Hello ";
+            var subject = Ctl<TextBox>(form, "txtSubject");
+            subject.Text = "Hello ";
+            subject.SelectionStart = subject.Text.Length;
             form.FocusLocation = FocusLocation.Subject;
             Ctl<ComboBox>(form, "cboMergeField").SelectedValue = (int)MergeFields.ClientFirstName;
             Call(form, "BtnInsertMergeField_Click");
@@ -280,9 +282,8 @@ namespace RECM.Tests
             if (File.Exists(log))
                 File.Delete(log);
 
-            var logType = typeof(CampaignsList).Assembly.GetType("REClientManager.Log");
-            logType.TypeInitializer.Invoke(null, null);
-            logType.GetMethod("LogInfo", new[] { typeof(string), typeof(string) }).Invoke(null, new object[] { "General", "campaign saved" });
+            typeof(Log).TypeInitializer.Invoke(null, null);
+            Log.LogInfo("General", "campaign saved");
 
             Assert.Contains("campaign saved", File.ReadAllText(log));
         }
