@@ -105,12 +105,6 @@ namespace Microsoft.Office.Interop.Outlook
             set { SetValue("CarTelephoneNumber", value); }
         }
 
-        public string Children
-        {
-            get { return GetString("Children"); }
-            set { SetValue("Children", value); }
-        }
-
         public string Companies
         {
             get { return GetString("Companies"); }
