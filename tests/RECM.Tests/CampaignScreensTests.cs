@@ -121,7 +121,7 @@ namespace RECM.Tests
                 Ctl<TextBox>(f, "txtSubject").Text = "Call back";
                 Modal.Click(f, "btnOK");
             });
-            Assert.Contains(lv.Items.Cast<ListViewItem>(), i => i.SubItems[1].Text == "Call back");
+            Assert.Equal(new[] { "btnAddAppoitment", "btnAddEmail", "Call back" }, lv.Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text));
 
             Ctl<TextBox>(editor, "txtCampaignName").Text = " Buyers ";
             Call(editor, "BtnApply_Click");
@@ -215,6 +215,24 @@ namespace RECM.Tests
             Assert.Null(email.DaysOut);
             Assert.Equal(3, email.Recur);
             Assert.Equal("brochure.pdf", email.Attachments.Single().FileName);
+        }
+
+        [Fact]
+        public void EmailEditor_PicksContactsAddressesIntoCc()
+        {
+            var contact = (Outlook.ContactItem)app.Session.GetDefaultFolder(Outlook.OlDefaultFolders.olFolderContacts).Items.Add(Outlook.OlItemType.olContactItem);
+            contact.FirstName = "Ann";
+            contact.Email1Address = "ann@example.com";
+            contact.Save();
+            var form = new EmailItem(app);
+            Modal.Answer(() => Call(form, "BtnTo_Click"), f =>
+            {
+                Select(Ctl<ListView>(f, "lvContacts"), 0);
+                Modal.Click(f, "btnCc");
+                Modal.Click(f, "btnOK");
+            });
+            Assert.Equal("ann@example.com; ", Ctl<TextBox>(form, "txtCC").Text);
+            Assert.Equal("<Client Email Address>; ", Ctl<TextBox>(form, "txtTo").Text);
         }
 
         [Fact]

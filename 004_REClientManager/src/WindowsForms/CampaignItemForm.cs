@@ -17,14 +17,6 @@ namespace REClientManager.WindowsForms
         public const string GeneralCategory = "General";
 
         /// <summary>
-        /// Needed by the forms designer only.
-        /// </summary>
-        public CampaignItemForm()
-        {
-            InitializeComponent();
-        }
-
-        /// <summary>
         /// With allMergeFields the merge field list holds every field (e-mail); otherwise the derived form
         /// fills it.
         /// </summary>
