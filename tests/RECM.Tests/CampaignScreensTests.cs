@@ -137,7 +137,14 @@ namespace RECM.Tests
         [Fact]
         public void CampaignEditor_ImportsMovesAndDeletesItems()
         {
-            SavedCampaign("Source", Email("First"), Email("Second"));
+            var first = Email("First");
+            var source = SavedCampaign("Source", first, Email("Second"));
+            string copy = Path.Combine(Folder, source.ID + "_Attachment", "a.txt");
+            Directory.CreateDirectory(Path.GetDirectoryName(copy));
+            File.WriteAllText(copy, "a");
+            first.Attachments = new System.Collections.Generic.List<CampaignItemAttachments> {
+                new CampaignItemAttachments { File = "/gone/a.txt", FileName = "a.txt", ShortFilePath = Path.Combine(source.ID + "_Attachment", "a.txt") } };
+            ObjectXMLSerializer<REClientManager.Campaigns.Campaign>.Save(source, Path.Combine(Folder, source.ID), SerializedFormat.Document);
             var editor = new REClientManager.WindowsForms.Campaign(CampaignFactory.GetNewCampaign(), app);
             editor.Show();
             Modal.Answer(() => Call(editor, "BtnImport_Click"), f =>
@@ -155,9 +162,11 @@ namespace RECM.Tests
             Call(editor, "BtnDown_Click");
             Assert.Equal(second, lv.Items[1].SubItems[1].Text);
 
+            lv.Items[0].Selected = true;
             Modal.Answer(() => Call(editor, "BtnDelete_Click"), f => f.DialogResult = DialogResult.Yes);
-            Assert.Single(editor.CampaignObject.CampaignItems);
-            Assert.Single(lv.Items);
+            Assert.Empty(editor.CampaignObject.CampaignItems);
+            Assert.Empty(lv.Items);
+            Assert.True(File.Exists(copy));
             editor.Close();
         }
 

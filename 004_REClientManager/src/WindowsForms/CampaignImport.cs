@@ -75,7 +75,8 @@ namespace REClientManager.WindowsForms
 
             foreach (CampaignItem item in this.campaigns[this.lstCampaigns.SelectedIndex].CampaignItems)
             {
-                // Attachments are taken from the chosen campaign's copies, which Save copies again.
+                // Attachments are taken from the chosen campaign's copies, which Save copies again; until then
+                // this campaign has no copy of its own.
                 if (item.Attachments != null)
                 {
                     foreach (CampaignItemAttachments attachment in item.Attachments)
@@ -83,6 +84,7 @@ namespace REClientManager.WindowsForms
                         if (!string.IsNullOrEmpty(attachment.ShortFilePath))
                         {
                             attachment.File = Path.Combine(this.campaignsFolder, attachment.ShortFilePath.Replace('\\', Path.DirectorySeparatorChar));
+                            attachment.ShortFilePath = null;
                         }
                     }
                 }
