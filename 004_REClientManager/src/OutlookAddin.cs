@@ -3,7 +3,7 @@ using System.IO;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using Extensibility;
-using REClientManager.OutlookIO.OutlookWrapper;
+using OutlookIO.OutlookWrapper;
 
 namespace REClientManager
 {

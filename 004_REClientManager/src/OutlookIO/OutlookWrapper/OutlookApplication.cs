@@ -150,7 +150,7 @@ namespace OutlookIO.OutlookWrapper
         public void AddMenu()
         {
             Log.LogInfo(GeneralCategory, "Entering OutlookApplication::AddMenu()");
-            if (this.storeType == StoreType.PST)
+            if (this.storeType == StoreType.Pst)
             {
                 return;
             }
@@ -332,6 +332,38 @@ namespace OutlookIO.OutlookWrapper
                     }
                     this.HookEvents(this.configMlsID);
 
+                    this.configAgentInfo = this.FindButton(this.config, OutlookApplication.ConfigAgentInfoTag);
+                    if (this.configAgentInfo == null)
+                    {
+                        this.configAgentInfo = this.AddButton(this.config,
+                                           OfficeUtl.MsoControlType.msoControlButton,
+                                           "Agent Information",
+                                           OutlookApplication.ConfigAgentInfoTag,
+                                           OfficeUtl.MsoButtonStyle.msoButtonCaption,
+                                           true,//visible
+                                           false
+                                           );
+                    }
+                    this.HookEvents(this.configAgentInfo);
+
+                    //Add the data dictionary
+                    if (this.configDataDictionary == null)
+                    {
+                        this.configDataDictionary = this.AddPopup(this.config,
+                                       OfficeUtl.MsoControlType.msoControlPopup,
+                                       "Data Dictionary",
+                                       OutlookApplication.ConfigDataDictionaryTag,
+                                       OfficeUtl.MsoButtonStyle.msoButtonCaption,
+                                       true,//visible
+                                       false
+                                       );
+                    }
+
+                    this.configDDAgentInfo = this.AddDataDictionaryButton("Agent Information", OutlookApplication.ConfigDDAgentInfoTag);
+                    this.configDDClient = this.AddDataDictionaryButton("Clients", OutlookApplication.ConfigDDClientTag);
+                    this.configDDListings = this.AddDataDictionaryButton("Listings", OutlookApplication.ConfigDDListingsTag);
+                    this.configDDPurchase = this.AddDataDictionaryButton("Purchases", OutlookApplication.ConfigDDPurchaseTag);
+
                     // Add the register button
                     this.register = this.FindButton(this.recmMenu, OutlookApplication.RegisterTag);
                     if (this.register == null)
@@ -384,7 +416,7 @@ namespace OutlookIO.OutlookWrapper
                 Outlook.MAPIFolder rootIpmSubtree = (Outlook.MAPIFolder)this.Application.Session.GetDefaultFolder(Outlook.OlDefaultFolders.olFolderInbox).Parent;
                 StoreHelper storeHelper = new StoreHelper();
                 this.storeType = storeHelper.GetStorePath(rootIpmSubtree.StoreID);
-                if (this.storeType == StoreType.PST)
+                if (this.storeType == StoreType.Pst)
                 {
                     MapiErrorForm mef = new MapiErrorForm();
                     mef.ShowDialog();
@@ -404,10 +436,10 @@ namespace OutlookIO.OutlookWrapper
                     chouser.ShowDialog();
                     switch (chouser.Result)
                     {
-                        case RECMFoldersLocation.OnMailbox:
+                        case RECMFoldersLocation.PublicFolders:
                             rootIpmSubtree = (Outlook.MAPIFolder)this.Application.Session.GetDefaultFolder(Outlook.OlDefaultFolders.olFolderInbox).Parent;
                             break;
-                        case RECMFoldersLocation.OnPublichFolders:
+                        case RECMFoldersLocation.ContactsFolder:
                             rootIpmSubtree = this.Application.Session.GetDefaultFolder(Outlook.OlDefaultFolders.olFolderContacts);
                             break;
                     }
@@ -630,13 +662,18 @@ namespace OutlookIO.OutlookWrapper
                     {
                         System.IO.Directory.CreateDirectory(recmPath);
                     }
+                    ComboManager.ComboValuesManager = new ComboManager();
+                    ObjectXMLSerializer<ComboManager>.Save(ComboManager.ComboValuesManager, comboname, SerializedFormat.Document);
                     FileSecurity fsec = new FileSecurity();
                     fsec.AddAccessRule(new FileSystemAccessRule("Users", FileSystemRights.Modify, AccessControlType.Allow));
                     
-                    ComboManager.ComboValuesManager = new ComboManager();
-                    ObjectXMLSerializer<ComboManager>.Save(ComboManager.ComboValuesManager, comboname, SerializedFormat.Document);
                     System.IO.File.SetAccessControl(comboname, fsec);
                 }
+            }
+            catch (System.Security.Principal.IdentityNotMappedException ex)
+            {
+                // No "Users" group outside Windows: the file stays with its default access.
+                Log.LogError(GeneralCategory, ex);
             }
             catch (System.Exception ex)
             {
@@ -1360,6 +1397,12 @@ namespace OutlookIO.OutlookWrapper
 
         private OfficeUtl.CommandBarPopup config;
         private OfficeUtl.CommandBarButton configMlsID;
+        private OfficeUtl.CommandBarButton configAgentInfo;
+        private OfficeUtl.CommandBarPopup configDataDictionary;
+        private OfficeUtl.CommandBarButton configDDAgentInfo;
+        private OfficeUtl.CommandBarButton configDDClient;
+        private OfficeUtl.CommandBarButton configDDListings;
+        private OfficeUtl.CommandBarButton configDDPurchase;
 
         private System.Timers.Timer timer;
         private DateTime previousSignal;
