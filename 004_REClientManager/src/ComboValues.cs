@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Xml.Serialization;
 
 namespace REClientManager
@@ -10,6 +11,11 @@ namespace REClientManager
     public class ComboValues : IComparable
     {
         public string ComboID { get; set; }
+
+        /// <summary>
+        /// The combo's value list, in order (ComboHelper).
+        /// </summary>
+        public List<string> Values { get; set; } = new List<string>();
 
         public int CompareTo(object obj)
         {
