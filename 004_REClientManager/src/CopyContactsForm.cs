@@ -43,7 +43,7 @@ namespace REClientManager
             Log.LogInfo(GeneralCategory, "Exiting CopyContactsForm::CopyContactsForm()");
         }
 
-        void IDisposable.Dispose()
+        public new void Dispose()
         {
             Log.LogInfo(GeneralCategory, "Entering CopyContactsForm::Dispose()");
 
@@ -102,6 +102,7 @@ namespace REClientManager
                 if (targetFolder == null)
                 {
                     Close();
+                    return;
                 }
             }
             else
@@ -114,6 +115,7 @@ namespace REClientManager
                 if (currentFolder == null)
                 {
                     Close();
+                    return;
                 }
 
                 targetFolder = this.application.Session.GetDefaultFolder(OlDefaultFolders.olFolderContacts);
@@ -375,6 +377,7 @@ namespace REClientManager
             }
 
             pnlProgress.Visible = true;
+            pnlProgress.BringToFront();
 
             // RunWorkerAsync takes a single argument, so the list, the target folder and the
             // message class travel together in this object.
@@ -482,14 +485,12 @@ namespace REClientManager
             ContactItem ciNew = (ContactItem)targetFolder.Items.Add(targetMessageClass);
 
             ciNew.Account = ci.Account;
-            // The custom "Client Anniversary" property must hold a DateTime here, or this cast
-            // throws and the whole run ends in the error branch.
-            ciNew.Anniversary = (DateTime)ci.ItemProperties["Client Anniversary"].Value;
+            // An empty "Client Anniversary" leaves the new contact's date unset.
+            ciNew.Anniversary = (DateTime)(ci.ItemProperties["Client Anniversary"].Value ?? ciNew.Anniversary);
             ciNew.AssistantName = ci.AssistantName;
             ciNew.AssistantTelephoneNumber = ci.AssistantTelephoneNumber;
             ciNew.BillingInformation = ci.BillingInformation;
-            // Same rule as the anniversary: "Client Birthday" must hold a DateTime.
-            ciNew.Birthday = (DateTime)ci.ItemProperties["Client Birthday"].Value;
+            ciNew.Birthday = (DateTime)(ci.ItemProperties["Client Birthday"].Value ?? ciNew.Birthday);
             ciNew.Body = ci.Body;
             ciNew.Business2TelephoneNumber = ci.Business2TelephoneNumber;
             ciNew.BusinessAddress = ci.BusinessAddress;
