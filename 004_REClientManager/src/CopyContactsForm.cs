@@ -43,7 +43,7 @@ namespace REClientManager
             Log.LogInfo(GeneralCategory, "Exiting CopyContactsForm::CopyContactsForm()");
         }
 
-        public new void Dispose()
+        void IDisposable.Dispose()
         {
             Log.LogInfo(GeneralCategory, "Entering CopyContactsForm::Dispose()");
 
