@@ -121,7 +121,7 @@ namespace RECM.Tests
                 Ctl<TextBox>(f, "txtSubject").Text = "Call back";
                 Modal.Click(f, "btnOK");
             });
-            Assert.Contains(lv.Items.Cast<ListViewItem>(), i => i.SubItems[1].Text == "Call back");
+            Assert.Equal(new[] { "btnAddAppoitment", "btnAddEmail", "Call back" }, lv.Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text));
 
             Ctl<TextBox>(editor, "txtCampaignName").Text = " Buyers ";
             Call(editor, "BtnApply_Click");
@@ -137,7 +137,14 @@ namespace RECM.Tests
         [Fact]
         public void CampaignEditor_ImportsMovesAndDeletesItems()
         {
-            SavedCampaign("Source", Email("First"), Email("Second"));
+            var first = Email("First");
+            var source = SavedCampaign("Source", first, Email("Second"));
+            string copy = Path.Combine(Folder, source.ID + "_Attachment", "a.txt");
+            Directory.CreateDirectory(Path.GetDirectoryName(copy));
+            File.WriteAllText(copy, "a");
+            first.Attachments = new System.Collections.Generic.List<CampaignItemAttachments> {
+                new CampaignItemAttachments { File = "/gone/a.txt", FileName = "a.txt", ShortFilePath = Path.Combine(source.ID + "_Attachment", "a.txt") } };
+            ObjectXMLSerializer<REClientManager.Campaigns.Campaign>.Save(source, Path.Combine(Folder, source.ID), SerializedFormat.Document);
             var editor = new REClientManager.WindowsForms.Campaign(CampaignFactory.GetNewCampaign(), app);
             editor.Show();
             Modal.Answer(() => Call(editor, "BtnImport_Click"), f =>
@@ -155,9 +162,11 @@ namespace RECM.Tests
             Call(editor, "BtnDown_Click");
             Assert.Equal(second, lv.Items[1].SubItems[1].Text);
 
+            lv.Items[0].Selected = true;
             Modal.Answer(() => Call(editor, "BtnDelete_Click"), f => f.DialogResult = DialogResult.Yes);
-            Assert.Single(editor.CampaignObject.CampaignItems);
-            Assert.Single(lv.Items);
+            Assert.Empty(editor.CampaignObject.CampaignItems);
+            Assert.Empty(lv.Items);
+            Assert.True(File.Exists(copy));
             editor.Close();
         }
 
@@ -193,7 +202,9 @@ namespace RECM.Tests
 
             to.Text = "<Client Email Address>; joe@example.com; ";
             Ctl<TextBox>(form, "txtCC").Text = "<Spouse Email Address>; ";
-            Ctl<TextBox>(form, "txtSubject").Text = "Hello ";
+            var subject = Ctl<TextBox>(form, "txtSubject");
+            subject.Text = "Hello ";
+            subject.SelectionStart = subject.Text.Length;
             form.FocusLocation = FocusLocation.Subject;
             Ctl<ComboBox>(form, "cboMergeField").SelectedValue = (int)MergeFields.ClientFirstName;
             Call(form, "BtnInsertMergeField_Click");
@@ -213,6 +224,24 @@ namespace RECM.Tests
             Assert.Null(email.DaysOut);
             Assert.Equal(3, email.Recur);
             Assert.Equal("brochure.pdf", email.Attachments.Single().FileName);
+        }
+
+        [Fact]
+        public void EmailEditor_PicksContactsAddressesIntoCc()
+        {
+            var contact = (Outlook.ContactItem)app.Session.GetDefaultFolder(Outlook.OlDefaultFolders.olFolderContacts).Items.Add(Outlook.OlItemType.olContactItem);
+            contact.FirstName = "Ann";
+            contact.Email1Address = "ann@example.com";
+            contact.Save();
+            var form = new EmailItem(app);
+            Modal.Answer(() => Call(form, "BtnTo_Click"), f =>
+            {
+                Select(Ctl<ListView>(f, "lvContacts"), 0);
+                Modal.Click(f, "btnCc");
+                Modal.Click(f, "btnOK");
+            });
+            Assert.Equal("ann@example.com; ", Ctl<TextBox>(form, "txtCC").Text);
+            Assert.Equal("<Client Email Address>; ", Ctl<TextBox>(form, "txtTo").Text);
         }
 
         [Fact]
@@ -280,9 +309,8 @@ namespace RECM.Tests
             if (File.Exists(log))
                 File.Delete(log);
 
-            var logType = typeof(CampaignsList).Assembly.GetType("REClientManager.Log");
-            logType.TypeInitializer.Invoke(null, null);
-            logType.GetMethod("LogInfo", new[] { typeof(string), typeof(string) }).Invoke(null, new object[] { "General", "campaign saved" });
+            typeof(Log).TypeInitializer.Invoke(null, null);
+            Log.LogInfo("General", "campaign saved");
 
             Assert.Contains("campaign saved", File.ReadAllText(log));
         }
