@@ -312,7 +312,7 @@ namespace REClientManager
                         var badVersionMessage = new BadVersionMessage();
                         // The second argument is true only when the installed major version is 11.
                         badVersionMessage.ShowMessage("You must have at least Microsoft Outlook 2003 with SP3 to install RECM", (outlookVersion.Major == 11));
-                        Log.LogError(GeneralCategory, "Bad version", true);
+                        Log.LogMessageAlways(GeneralCategory, TraceEventType.Error, "Bad version");
                         throw new InstallException("Bad version");
                     }
                 }
@@ -320,7 +320,7 @@ namespace REClientManager
                 {
                     var badVersionMessage = new BadVersionMessage();
                     badVersionMessage.ShowMessage("You must have at least Microsoft Outlook 2003 with SP3 to install RECM", false);
-                    Log.LogError(GeneralCategory, "Bad version", true);
+                    Log.LogMessageAlways(GeneralCategory, TraceEventType.Error, "Bad version");
                     throw new InstallException("Bad version");
                 }
             }
@@ -328,7 +328,7 @@ namespace REClientManager
             {
                 var badVersionMessage = new BadVersionMessage();
                 badVersionMessage.ShowMessage("You must have at least Microsoft Outlook 2003 with SP3 to install RECM", false);
-                Log.LogError(GeneralCategory, "No Outlook", true);
+                Log.LogMessageAlways(GeneralCategory, TraceEventType.Error, "No Outlook");
                 throw new InstallException("No Outlook");
             }
             Log.LogMessageAlways(GeneralCategory, TraceEventType.Information, "Exiting InstallerRECMClass::CheckForInstalledOutlook()");
