@@ -133,6 +133,36 @@ namespace RECM.Tests
             Assert.Empty(Menus());
         }
 
+        [Fact]
+        public void Start_after_a_new_version_migrates_the_items_into_new_folders()
+        {
+            Start();
+            var old = Globals.FindFolderByName("Contacts - Real Estate", Root);
+            var client = (Outlook.ContactItem)old.Items.Add();
+            client.Save();
+            Configuration.Load();
+            Configuration.AppConfiguration.MigrationScheduled = "1";
+            Configuration.Save();
+            dialogs.Clear();
+
+            Run(() => new OutlookAddin().OnConnection(outlook, ext_ConnectMode.ext_cm_AfterStartup, null, ref custom), answer: f =>
+            {
+                if (f is MigrationForm)
+                    Modal.Click(f, "btnMigrate");
+                else
+                    f.DialogResult = DialogResult.Yes;
+            });
+
+            Assert.Equal("MigrationForm", dialogs[1]);
+            Assert.Equal("Contacts - Real Estate (old version)", old.Name);
+            var clients = Globals.FindFolderByName("Contacts - Real Estate", Root);
+            Assert.Same(clients, client.Parent);
+            Assert.NotNull(Globals.FindFolderByName("Listings", clients));
+            Configuration.Load();
+            Assert.Equal(("0", clients.EntryID, old.EntryID), (Configuration.AppConfiguration.MigrationScheduled,
+                Configuration.AppConfiguration.ClientsFolderEntryID, Configuration.AppConfiguration.ClientsFolderEntryIDMigration));
+        }
+
         // The form handler the add-in gave the last opened item window.
         static object Handler(OutlookAddin addin)
         {

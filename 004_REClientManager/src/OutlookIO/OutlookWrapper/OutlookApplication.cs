@@ -468,6 +468,7 @@ namespace OutlookIO.OutlookWrapper
                         {
                             MigrationForm migrForm = new MigrationForm(this.Application, this);
                             migrForm.ShowDialog();
+                            clientsFolder = Globals.FindClientsFolderNoError(rootIpmSubtree);
                         }
                     }
                 }
