@@ -120,6 +120,24 @@ namespace RECM.Tests
         }
 
         [Fact]
+        public void A_PST_store_gets_the_store_error_and_neither_folders_nor_menu()
+        {
+            outlook.Session.StoreID = Outlook.NameSpace.PstStoreID;
+            Start();
+            Assert.Equal(new[] { "MapiErrorForm" }, dialogs);
+            Assert.Null(Globals.FindFolderByName("Contacts - Real Estate", Root));
+            Assert.Empty(Menus());
+        }
+
+        [Fact]
+        public void Outlook_before_9_is_refused()
+        {
+            outlook.Version = "8.5.0.1234";
+            Assert.Throws<ApplicationException>(() => Start());
+            Assert.Empty(Menus());
+        }
+
+        [Fact]
         public void Second_start_finds_the_folders_and_keeps_one_menu_which_shutdown_removes()
         {
             Start();
