@@ -9,7 +9,7 @@ namespace OutlookIO.OutlookWrapper
 {
     public partial class OutlookApplication
     {
-        // Once a trial is over the end-of-trial window is offered again every hour, at most once a day.
+        // Once the trial is over the timer looks every hour; Timer_Elapsed shows the end-of-trial window at most once a day.
         private const double TrialCheckInterval = 60 * 60 * 1000;
 
         public void Init()
