@@ -227,7 +227,7 @@ namespace RECM.Tests
         {
             // The "site" is a script in the work folder, so the shell runs it and the test sees what was opened.
             string url = Path.Combine(Work, "mls-{0}.sh"), opened = Path.Combine(Work, "opened");
-            File.WriteAllText(string.Format(url, "MLS1"), "#!/bin/sh\necho \"$0\" > " + opened + "\n");
+            File.WriteAllText(string.Format(url, "MLS1"), "#!/bin/sh\necho \"$0\" > " + opened + ".new && mv " + opened + ".new " + opened + "\n");
             System.Diagnostics.Process.Start("chmod", "+x " + string.Format(url, "MLS1")).WaitForExit();
             Open();
             Run(() => C(Candidates, "btnConfigMLSURL").FireClick(), f =>
