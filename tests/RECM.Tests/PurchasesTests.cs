@@ -288,7 +288,7 @@ namespace RECM.Tests
         }
 
         [Fact]
-        public void MarketingDocumentIsFilledFromTheDataDictionaryAndTheTemplateKept()
+        public void MarketingDocumentAndReportAreFilledFromTheDataDictionaryAndTheTemplatesKept()
         {
             Directory.CreateDirectory(Path.Combine(Recm, "DataDictionary"));
             ObjectXMLSerializer<List<DictionaryRecord>>.Save(new List<DictionaryRecord>
@@ -307,8 +307,17 @@ namespace RECM.Tests
             });
             Assert.Equal(new[] { "The report has beed succesfully generated." }, texts);
             Assert.Equal("Offer for Buy Home.", File.ReadAllText(doc));
+            File.Delete(doc);
+            Run(() => C(Req, "btnBrowseListingReports").FireClick(), f => PickFile(f, template));
+            Run(() => C(Req, "btnGenerateListingReports").FireClick(), f =>
+            {
+                if (f.GetType().Name != "MessageBoxForm")
+                    PickFile(f, doc);
+            });
+            Assert.Equal("Offer for Buy Home.", File.ReadAllText(doc));
             Reopen();
             Assert.Equal(template, C(Req, "cmbMarketingTemplate").get_List(0, 0));
+            Assert.Equal(template, C(Req, "cmbSelectReport").get_List(0, 0));
         }
 
         [Fact]
