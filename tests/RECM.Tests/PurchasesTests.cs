@@ -210,6 +210,8 @@ namespace RECM.Tests
             C(Candidates, "btnCandidateShowings").FireClick();
             Assert.Equal("Ann Lee: Showing 1 Elm St", ((AppointmentItem)app.Inspectors.Cast<Inspector>().Last().CurrentItem).Subject);
 
+            C(Candidates, "lvCandidateProperties").FireItemClick(list.ListItems[1]);
+            Assert.Null(purchase.ItemProperties["Candidate Likes"].Value);
             Run(() => purchase.Save());
             Reopen();
             list = (mscomctl.ListView)C(Candidates, "lvCandidateProperties");
