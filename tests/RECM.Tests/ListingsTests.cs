@@ -5,7 +5,9 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
+using Extensibility;
 using Microsoft.Office.Interop.Outlook;
 using Microsoft.Vbe.Interop.Forms;
 using RECM.Tests.Helpers;
@@ -103,6 +105,27 @@ namespace RECM.Tests
         {
             All<ComboBox>(f).First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
             All<Button>(f).First(b => b.Text == "Open" || b.Text == "Save").PerformClick();
+        }
+
+        [Fact]
+        public void OpenedContactsGetTheirHandlerWhichClosingDetaches()
+        {
+            var addin = new OutlookAddin();
+            Array custom = new object[0];
+            Run(() => addin.OnConnection(app, ext_ConnectMode.ext_cm_AfterStartup, null, ref custom));
+            object outlookApp = typeof(OutlookAddin).GetField("app", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(addin);
+            Func<object> handler = () => outlookApp.GetType().GetField("formHandler", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(outlookApp);
+            var contact = (ContactItem)app.Session.GetDefaultFolder(OlDefaultFolders.olFolderContacts).Items.Add();
+            foreach (var opened in new[] { Tuple.Create(contact, typeof(BasicContactFormHandler)), Tuple.Create(client, typeof(ClientsFormHandler)), Tuple.Create(listing, typeof(ListingsFormHandler)) })
+            {
+                Run(() => opened.Item1.Display(false));
+                Assert.IsType(opened.Item2, handler());
+                Run(() => app.Inspectors[1].Close(OlInspectorClose.olDiscard));
+                Assert.Null(handler());
+            }
+            // The closed listing's handler no longer checks its saves.
+            Assert.Empty(Run(() => listing.Save()));
+            addin.OnDisconnection(ext_DisconnectMode.ext_dm_UserClosed, ref custom);
         }
 
         [Fact]
