@@ -265,7 +265,7 @@ namespace RECM.Tests
         }
 
         [Fact]
-        public void MarketingDocumentIsFilledFromTheDataDictionaryAndTheTemplateKept()
+        public void MarketingDocumentAndReportAreFilledFromTheDataDictionaryAndTheTemplateKept()
         {
             Directory.CreateDirectory(Path.Combine(Recm, "DataDictionary"));
             ObjectXMLSerializer<List<DictionaryRecord>>.Save(new List<DictionaryRecord>
@@ -288,6 +288,16 @@ namespace RECM.Tests
             Assert.Equal("For sale: 12 Oak St, 3 bedrooms.", File.ReadAllText(doc));
             Reopen();
             Assert.Equal(template, C(Agreements, "cmbSelectMarketingTemplate").get_List(0, 0));
+
+            // A report from the template typed into its combo, not browsed.
+            string report = Path.Combine(Work, "report.doc");
+            C(Agreements, "cmbSelectReportsTemplate").Text = template;
+            Run(() => C(Agreements, "btnGenerateListingReports").FireClick(), f =>
+            {
+                if (f.GetType().Name != "MessageBoxForm")
+                    PickFile(f, report);
+            });
+            Assert.Equal("For sale: 12 Oak St, 3 bedrooms.", File.ReadAllText(report));
         }
 
         [Fact]
