@@ -11,8 +11,9 @@ namespace REClientManager.FormHandlers
 {
     /// <summary>
     /// The start of the Listings form handler: it looks up the form's pages and controls, hooks their events and the
-    /// item's, and loads what the form shows. Control Tags (the client's and contacts' EntryIDs, photo paths) are kept
-    /// in item properties named after the control, written on each save and read back here.
+    /// item's, and loads what the form shows. The contacts' EntryIDs and the photo paths that the controls keep in
+    /// their Tags go into item properties "<control>Tag" on each save and come back here; the client's EntryID (the
+    /// FullName Tag) comes back from "AssociatedClient", written when the client is linked.
     /// </summary>
     internal partial class ListingsFormHandler
     {
