@@ -60,7 +60,7 @@ namespace RECM.Tests
         {
             listing.Display(false);
             inspector = app.Inspectors[app.Inspectors.Count];
-            new ListingsFormHandler().Init(inspector);
+            Assert.Empty(Run(() => new ListingsFormHandler().Init(inspector)));
             C(Info, "txtTransactionName").Text = (string)listing.ItemProperties["TransactionName"].Value;
         }
 
@@ -139,14 +139,14 @@ namespace RECM.Tests
                 Modal.Click(f, "btnOK");
             });
             C(Info, "ckbListingUseHomeAddress").Value = true;
-            C(Info, "ckbListingUseHomeAddress").FireChange();
+            Assert.Empty(Run(() => C(Info, "ckbListingUseHomeAddress").FireChange()));
             Assert.Equal(client.HomeAddress, listing.HomeAddress);
             Assert.True(C(Info, "Address").Locked);
             Assert.Contains("Please enter transaction name", Run(() => listing.Save()));
             Assert.Equal("", listing.EntryID);
 
             C(Info, "chkUseStreetAddress").Value = true;
-            C(Info, "chkUseStreetAddress").FireChange();
+            Assert.Empty(Run(() => C(Info, "chkUseStreetAddress").FireChange()));
             Assert.Empty(Run(() => listing.Save()));
             Assert.Equal("Ann Lee 12 Oak St", listing.FileAs);
             Assert.Equal("Ann Lee", listing.ItemProperties["ActualClientName"].Value);
@@ -192,12 +192,12 @@ namespace RECM.Tests
             listing.ItemProperties["Commission Seller Agent %"].Value = 0.03;
             listing.ItemProperties["Fee Referral Percent"].Value = 0.25;
             listing.ItemProperties["Fee Office Percentage"].Value = 0.1;
-            C(Info, "txtSalePrice").FireExit();
+            Assert.Empty(Run(() => C(Info, "txtSalePrice").FireExit()));
             Assert.Equal(9000.0, (double)listing.ItemProperties["Commission Seller Agent $"].Value, 6);
             Assert.Equal(2250.0, (double)listing.ItemProperties["Fee Refferal Dollar"].Value, 6);
             Assert.Equal(900.0, (double)listing.ItemProperties["Fee Office Dollar"].Value, 6);
             listing.ItemProperties["Commission Seller Agent $"].Value = 6000.0;
-            C(Info, "txtCommissionSADollar").FireExit();
+            Assert.Empty(Run(() => C(Info, "txtCommissionSADollar").FireExit()));
             Assert.Equal(0.02, (double)listing.ItemProperties["Commission Seller Agent %"].Value, 6);
         }
 
@@ -235,7 +235,7 @@ namespace RECM.Tests
                 Run(() => C(Info, "btnBrowsePropertyWebsite").FireClick()));
             // A valid URL goes to the shell, which on this machine has no browser to open it with.
             C(Info, "txtLinkPropertyWebsite").Text = "http://www.example.com/home";
-            Assert.Throws<System.ComponentModel.Win32Exception>(() => C(Info, "btnBrowsePropertyWebsite").FireClick());
+            Assert.Throws<System.ComponentModel.Win32Exception>(() => Run(() => C(Info, "btnBrowsePropertyWebsite").FireClick()));
         }
 
         [Fact]
@@ -250,12 +250,12 @@ namespace RECM.Tests
             };
             edit(C(Info, "cboArea"), Globals.EditItemText, "North\r\nSouth");
             C(Info, "cboArea").Text = "North";
-            C(Info, "cboArea").FireChange();
+            Assert.Empty(Run(() => C(Info, "cboArea").FireChange()));
             edit(C(Info, "cboSubdivision"), Globals.EditItemText, "Elm Park");
             Assert.Equal("", C(Info, "cboSubdivision").Text);
             Assert.Equal(2, C(Info, "cboSubdivision").ListCount);
             C(Info, "cboArea").Text = "South";
-            C(Info, "cboArea").FireChange();
+            Assert.Empty(Run(() => C(Info, "cboArea").FireChange()));
             Assert.Equal(1, C(Info, "cboSubdivision").ListCount);
 
             ComboManager.ComboValuesManager = ObjectXMLSerializer<ComboManager>.Load(Path.Combine(Recm, "ComboValues.xml"), SerializedFormat.Document);
