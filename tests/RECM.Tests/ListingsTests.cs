@@ -353,5 +353,25 @@ namespace RECM.Tests
             Assert.Equal("", C(Contacts, "txtContactTitleName").Text);
             Assert.True(string.IsNullOrEmpty(C(Contacts, "txtContactTitleName").Tag));
         }
+        [Fact]
+        public void SaveIsRefusedOnceTheLinkedClientIsDeleted()
+        {
+            SaveLinked();
+            Open();
+            client.Delete();
+            Assert.Equal(new[] { "The contact associated with this listing has been removed" }, Run(() => listing.Save()));
+            Assert.Equal("", C(Info, "FullName").Text);
+        }
+
+        [Fact]
+        public void PhotoWhoseFileIsGoneIsDroppedOnOpen()
+        {
+            listing.ItemProperties["imgListingPhoto2Tag"].Value = Path.Combine(Work, "gone.jpg");
+            SaveLinked();
+            listing.Display(false);
+            inspector = app.Inspectors[1];
+            Assert.Equal(new[] { "The picture file \"gone.jpg\" has been deleted." }, Run(() => new ListingsFormHandler().Init(inspector)));
+            Assert.Null(listing.ItemProperties["imgListingPhoto2Tag"].Value);
+        }
     }
 }
