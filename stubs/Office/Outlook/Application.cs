@@ -1,5 +1,7 @@
 // Stand-in for Microsoft.Office.Interop.Outlook.Application: an in-memory Outlook application holding one mailbox
 // store, its main window (explorer) and the open item windows (inspectors).
+using System.IO;
+
 namespace Microsoft.Office.Interop.Outlook
 {
     public partial class Application
@@ -25,12 +27,24 @@ namespace Microsoft.Office.Interop.Outlook
         }
 
         /// <summary>
-        /// A new item from a form template (.oft) for InFolder: the stand-in's templates are contact forms, so this is
-        /// a contact (IPM.Contact) whose FormDescription can be named and published.
+        /// A new item from a form template (.oft) for InFolder. The stand-in's template is a text file: the form's message
+        /// class on its first line, then one user-defined field a line as "Date<TAB>name" (a date field, empty until set:
+        /// OutlookItem.NoDate); a missing template throws, as in Outlook. The item's FormDescription can be named and
+        /// published.
         /// </summary>
         public object CreateItemFromTemplate(string TemplatePath, object InFolder = null)
         {
-            return new ContactItem(this, (InFolder as MAPIFolder) ?? Session.GetDefaultFolder(OlDefaultFolders.olFolderContacts), "IPM.Contact");
+            string[] lines = File.ReadAllLines(TemplatePath);
+            var item = new ContactItem(this, (InFolder as MAPIFolder) ?? Session.GetDefaultFolder(OlDefaultFolders.olFolderContacts), lines[0].Trim());
+            foreach (string line in lines)
+            {
+                string[] field = line.Split('\t');
+                if (field.Length == 2 && field[0] == "Date")
+                {
+                    item.FormFields[field[1].Trim()] = OutlookItem.NoDate;
+                }
+            }
+            return item;
         }
     }
 }

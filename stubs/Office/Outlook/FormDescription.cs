@@ -33,6 +33,7 @@ namespace Microsoft.Office.Interop.Outlook
             if (folder != null)
             {
                 folder.PublishedForms[MessageClass] = Name;
+                folder.PublishedFormFields[MessageClass] = item.FormFields;
             }
         }
     }

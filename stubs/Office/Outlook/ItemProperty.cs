@@ -1,5 +1,6 @@
 // Stand-in for Microsoft.Office.Interop.Outlook.ItemProperty: one field of an item; Value reads and writes the same
 // value as the item's typed property for a built-in name (setting it raises the item's PropertyChange).
+using System.Collections.Generic;
 using System.Reflection;
 
 namespace Microsoft.Office.Interop.Outlook
@@ -22,7 +23,12 @@ namespace Microsoft.Office.Interop.Outlook
             {
                 PropertyInfo builtIn = item.BuiltIn(Name);
                 object defaultValue;
-                ItemProperties.UserFieldDefaults.TryGetValue(Name, out defaultValue);
+                Dictionary<string, object> formFields;
+                if (!ItemProperties.UserFieldDefaults.TryGetValue(Name, out defaultValue) && item.Parent != null &&
+                    item.Parent.PublishedFormFields.TryGetValue(item.MessageClass, out formFields))
+                {
+                    formFields.TryGetValue(Name, out defaultValue);
+                }
                 return builtIn != null ? builtIn.GetValue(item, null) : item.GetValue(Name, defaultValue);
             }
             set

@@ -17,6 +17,7 @@ namespace Microsoft.Office.Interop.Outlook
             Folders = new Folders(application, this);
             Items = new Items(this);
             PublishedForms = new Dictionary<string, string>();
+            PublishedFormFields = new Dictionary<string, Dictionary<string, object>>();
         }
 
         public Application Application { get; private set; }
@@ -62,6 +63,9 @@ namespace Microsoft.Office.Interop.Outlook
 
         /// <summary>The forms published to the folder: message class -> form name.</summary>
         public Dictionary<string, string> PublishedForms { get; private set; }
+
+        /// <summary>The user-defined fields of the forms published to the folder: message class -> field -> empty value.</summary>
+        public Dictionary<string, Dictionary<string, object>> PublishedFormFields { get; private set; }
 
         internal OutlookItem FindItem(string entryID)
         {

@@ -187,6 +187,9 @@ namespace Microsoft.Office.Interop.Outlook
             }
         }
 
+        /// <summary>The user-defined fields of the form the item was made from (a template's): field -> empty value.</summary>
+        internal Dictionary<string, object> FormFields { get; } = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
+
         /// <summary>Outlook's "none" date (4501-01-01).</summary>
         public static readonly DateTime NoDate = new DateTime(4501, 1, 1);
     }
