@@ -28,8 +28,8 @@ namespace Microsoft.Office.Interop.Outlook
 
         /// <summary>
         /// A new item from a form template (.oft) for InFolder. The stand-in's template is a text file: the form's message
-        /// class on its first line, then one user-defined field a line as "Date<TAB>name" (a date field, empty until set:
-        /// OutlookItem.NoDate); a missing template throws, as in Outlook. The item's FormDescription can be named and
+        /// class on its first line, then one user-defined field a line as "Date<TAB>name", "Number<TAB>name" or "Text<TAB>name" (empty until
+        /// set: OutlookItem.NoDate, 0 or ""); a missing template throws, as in Outlook. The item's FormDescription can be named and
         /// published.
         /// </summary>
         public object CreateItemFromTemplate(string TemplatePath, object InFolder = null)
@@ -39,9 +39,9 @@ namespace Microsoft.Office.Interop.Outlook
             foreach (string line in lines)
             {
                 string[] field = line.Split('\t');
-                if (field.Length == 2 && field[0] == "Date")
+                if (field.Length == 2)
                 {
-                    item.FormFields[field[1].Trim()] = OutlookItem.NoDate;
+                    item.FormFields[field[1].Trim()] = field[0] == "Date" ? OutlookItem.NoDate : field[0] == "Number" ? (object)0.0 : string.Empty;
                 }
             }
             return item;

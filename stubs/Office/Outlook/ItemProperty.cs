@@ -1,5 +1,6 @@
 // Stand-in for Microsoft.Office.Interop.Outlook.ItemProperty: one field of an item; Value reads and writes the same
-// value as the item's typed property for a built-in name (setting it raises the item's PropertyChange).
+// value as the item's typed property for a built-in name (setting it raises the item's PropertyChange); a user-defined
+// field of the published form reads its empty value while unset or set to null, as in Outlook.
 using System.Collections.Generic;
 using System.Reflection;
 
@@ -29,7 +30,7 @@ namespace Microsoft.Office.Interop.Outlook
                 {
                     formFields.TryGetValue(Name, out defaultValue);
                 }
-                return builtIn != null ? builtIn.GetValue(item, null) : item.GetValue(Name, defaultValue);
+                return builtIn != null ? builtIn.GetValue(item, null) : item.GetValue(Name, defaultValue) ?? defaultValue;
             }
             set
             {
