@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 
+using Forms = Microsoft.Vbe.Interop.Forms;
 using Outlook = Microsoft.Office.Interop.Outlook;
 
 namespace REClientManager.FormHandlers
@@ -37,6 +39,55 @@ namespace REClientManager.FormHandlers
         /// </summary>
         protected virtual void Inspector_Close()
         {
+        }
+
+        /// <summary>
+        /// The form's controls whose Tags (EntryIDs, file paths) are kept in the item's "&lt;control&gt;Tag" fields, so
+        /// that they survive a save and a reopen.
+        /// </summary>
+        protected virtual string[] TaggedControls
+        {
+            get { return new string[0]; }
+        }
+
+        protected virtual Forms.ControlClass TaggedControl(string name)
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// Gives the tagged controls their saved Tags, and the client's name box the linked client's EntryID.
+        /// </summary>
+        protected void RestoreTags(Forms.ControlClass clientName)
+        {
+            object client = CurrentItem.ItemProperties["AssociatedClient"].Value;
+            clientName.Tag = client == null ? null : client.ToString();
+            foreach (string name in TaggedControls)
+            {
+                object tag = CurrentItem.ItemProperties[name + "Tag"].Value;
+                TaggedControl(name).Tag = tag == null ? null : tag.ToString();
+            }
+        }
+
+        /// <summary>
+        /// Handler of the item's Write: keeps the tagged controls' Tags in the item.
+        /// </summary>
+        protected void StoreTags(ref bool cancel)
+        {
+            foreach (string name in TaggedControls)
+            {
+                CurrentItem.ItemProperties[name + "Tag"].Value = TaggedControl(name).Tag;
+            }
+        }
+
+        protected static void FillTemplateCombo(Forms.ComboBox comboBox, List<string> files)
+        {
+            foreach (string file in files)
+            {
+                object item = file;
+                object index = comboBox.ListCount;
+                comboBox.AddItem(ref item, ref index);
+            }
         }
 
         public void Close()

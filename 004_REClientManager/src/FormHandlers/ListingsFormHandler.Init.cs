@@ -17,7 +17,7 @@ namespace REClientManager.FormHandlers
     /// </summary>
     internal partial class ListingsFormHandler
     {
-        private readonly string[] taggedControls = new string[]
+        protected override string[] TaggedControls { get; } = new string[]
         {
             "txtContactBuyerAgentName",
             "txtContactBuyerAgentCompany",
@@ -257,7 +257,7 @@ namespace REClientManager.FormHandlers
             btnRemindDeadlineOther4 = ufOffer.Controls._GetItemByName("btnRemindDeadlineOther4") as CommandButton;
             btnClearOffer = ufOffer.Controls._GetItemByName("btnClearOffer") as CommandButton;
 
-            RestoreTags();
+            RestoreTags(ufPropertyInformation.Controls._GetItemByName("FullName") as ControlClass);
 
             ciEvents = CurrentItem as ItemEvents_10_Event;
             ciEvents.Write += new ItemEvents_10_WriteEventHandler(StoreTags);
@@ -461,39 +461,10 @@ namespace REClientManager.FormHandlers
             Close();
         }
 
-        private ControlClass TaggedControl(string name)
+        protected override ControlClass TaggedControl(string name)
         {
             UserForm page = name.StartsWith("img") ? ufPropertyInformation : ufContacts;
             return page.Controls._GetItemByName(name) as ControlClass;
-        }
-
-        private void RestoreTags()
-        {
-            object client = CurrentItem.ItemProperties["AssociatedClient"].Value;
-            (ufPropertyInformation.Controls._GetItemByName("FullName") as ControlClass).Tag = client == null ? null : client.ToString();
-            foreach (string name in taggedControls)
-            {
-                object tag = CurrentItem.ItemProperties[name + "Tag"].Value;
-                TaggedControl(name).Tag = tag == null ? null : tag.ToString();
-            }
-        }
-
-        private void StoreTags(ref bool cancel)
-        {
-            foreach (string name in taggedControls)
-            {
-                CurrentItem.ItemProperties[name + "Tag"].Value = TaggedControl(name).Tag;
-            }
-        }
-
-        private void FillTemplateCombo(ComboBox comboBox, List<string> files)
-        {
-            foreach (string file in files)
-            {
-                object item = file;
-                object index = comboBox.ListCount;
-                comboBox.AddItem(ref item, ref index);
-            }
         }
 
         #endregion

@@ -21,7 +21,7 @@ namespace REClientManager.FormHandlers
     /// </summary>
     internal partial class PurchasesFormHandler
     {
-        private readonly string[] taggedControls = new string[]
+        protected override string[] TaggedControls { get; } = new string[]
         {
             "txtContactBuyerAgentName",
             "txtContactBuyerAgentCompany",
@@ -227,7 +227,7 @@ namespace REClientManager.FormHandlers
             cmbSelectReportsTemplateControl = ufReqiurments.Controls._GetItemByName("cmbSelectReport");
             cmbSelectReportsTemplate = cmbSelectReportsTemplateControl as ComboBox;
 
-            RestoreTags();
+            RestoreTags(ufReqiurments.Controls._GetItemByName("FullName") as ControlClass);
 
             ciEvents = CurrentItem as ItemEvents_10_Event;
             ciEvents.Write += new ItemEvents_10_WriteEventHandler(CiEvents_Write);
@@ -399,39 +399,10 @@ namespace REClientManager.FormHandlers
             Close();
         }
 
-        private ControlClass TaggedControl(string name)
+        protected override ControlClass TaggedControl(string name)
         {
             UserForm page = name == "txtCandidatePropertiesXML" ? ufCandidateProperties : ufContacts;
             return page.Controls._GetItemByName(name) as ControlClass;
-        }
-
-        private void RestoreTags()
-        {
-            object client = CurrentItem.ItemProperties["AssociatedClient"].Value;
-            (ufReqiurments.Controls._GetItemByName("FullName") as ControlClass).Tag = client == null ? null : client.ToString();
-            foreach (string name in taggedControls)
-            {
-                object tag = CurrentItem.ItemProperties[name + "Tag"].Value;
-                TaggedControl(name).Tag = tag == null ? null : tag.ToString();
-            }
-        }
-
-        private void StoreTags(ref bool cancel)
-        {
-            foreach (string name in taggedControls)
-            {
-                CurrentItem.ItemProperties[name + "Tag"].Value = TaggedControl(name).Tag;
-            }
-        }
-
-        private void FillTemplateCombo(ComboBox comboBox, List<string> files)
-        {
-            foreach (string file in files)
-            {
-                object item = file;
-                object index = comboBox.ListCount;
-                comboBox.AddItem(ref item, ref index);
-            }
         }
 
         #endregion
