@@ -60,13 +60,13 @@ namespace RECM.Tests
         {
             listing.Display(false);
             inspector = app.Inspectors[app.Inspectors.Count];
-            Assert.Empty(Run(() => new ListingsFormHandler().Init(inspector)));
+            Assert.Empty(Modal.Run(() => new ListingsFormHandler().Init(inspector)));
             C(Info, "txtTransactionName").Text = (string)listing.ItemProperties["TransactionName"].Value;
         }
 
         private void Reopen()
         {
-            Assert.Empty(Run(() => inspector.Close(OlInspectorClose.olSave)));
+            Assert.Empty(Modal.Run(() => inspector.Close(OlInspectorClose.olSave)));
             Open();
         }
 
@@ -75,56 +75,24 @@ namespace RECM.Tests
             return (ControlClass)((UserForm)inspector.ModifiedFormPages[page]).Controls._GetItemByName(name);
         }
 
-        // Runs the action, answering its dialogs; returns the texts of the message boxes shown.
-        private static List<string> Run(Action action, Action<Form> answer = null)
-        {
-            var texts = new List<string>();
-            Modal.Answer(action, f =>
-            {
-                if (f.GetType().Name == "MessageBoxForm")
-                    texts.Add(Modal.Text(f));
-                if (answer != null)
-                    answer(f);
-            });
-            return texts;
-        }
-
-        private static IEnumerable<T> All<T>(System.Windows.Forms.Control parent) where T : System.Windows.Forms.Control
-        {
-            foreach (System.Windows.Forms.Control c in parent.Controls)
-            {
-                if (c is T)
-                    yield return (T)c;
-                foreach (T t in All<T>(c))
-                    yield return t;
-            }
-        }
-
-        // Answers Mono's open/save file dialog with a path.
-        private static void PickFile(Form f, string path)
-        {
-            All<ComboBox>(f).First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
-            All<Button>(f).First(b => b.Text == "Open" || b.Text == "Save").PerformClick();
-        }
-
         [Fact]
         public void OpenedContactsGetTheirHandlerWhichClosingDetaches()
         {
             var addin = new OutlookAddin();
             Array custom = new object[0];
-            Run(() => addin.OnConnection(app, ext_ConnectMode.ext_cm_AfterStartup, null, ref custom));
+            Modal.Run(() => addin.OnConnection(app, ext_ConnectMode.ext_cm_AfterStartup, null, ref custom));
             object outlookApp = typeof(OutlookAddin).GetField("app", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(addin);
             Func<object> handler = () => outlookApp.GetType().GetField("formHandler", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(outlookApp);
             var contact = (ContactItem)app.Session.GetDefaultFolder(OlDefaultFolders.olFolderContacts).Items.Add();
             foreach (var opened in new[] { Tuple.Create(contact, typeof(BasicContactFormHandler)), Tuple.Create(client, typeof(ClientsFormHandler)), Tuple.Create(listing, typeof(ListingsFormHandler)) })
             {
-                Run(() => opened.Item1.Display(false));
+                Modal.Run(() => opened.Item1.Display(false));
                 Assert.IsType(opened.Item2, handler());
-                Run(() => app.Inspectors[1].Close(OlInspectorClose.olDiscard));
+                Modal.Run(() => app.Inspectors[1].Close(OlInspectorClose.olDiscard));
                 Assert.Null(handler());
             }
             // The closed listing's handler no longer checks its saves.
-            Assert.Empty(Run(() => listing.Save()));
+            Assert.Empty(Modal.Run(() => listing.Save()));
             addin.OnDisconnection(ext_DisconnectMode.ext_dm_UserClosed, ref custom);
         }
 
@@ -132,22 +100,22 @@ namespace RECM.Tests
         public void SaveNeedsClientAndTransactionNameThenSetsFileAs()
         {
             Open();
-            Assert.Contains("Please link to client", Run(() => listing.Save()));
-            Run(() => C(Info, "btnSelectClient").FireClick(), f =>
+            Assert.Contains("Please link to client", Modal.Run(() => listing.Save()));
+            Modal.Run(() => C(Info, "btnSelectClient").FireClick(), f =>
             {
                 Modal.Find<ListView>(f, "lvClients").Items[0].Selected = true;
                 Modal.Click(f, "btnOK");
             });
             C(Info, "ckbListingUseHomeAddress").Value = true;
-            Assert.Empty(Run(() => C(Info, "ckbListingUseHomeAddress").FireChange()));
+            Assert.Empty(Modal.Run(() => C(Info, "ckbListingUseHomeAddress").FireChange()));
             Assert.Equal(client.HomeAddress, listing.HomeAddress);
             Assert.True(C(Info, "Address").Locked);
-            Assert.Contains("Please enter transaction name", Run(() => listing.Save()));
+            Assert.Contains("Please enter transaction name", Modal.Run(() => listing.Save()));
             Assert.Equal("", listing.EntryID);
 
             C(Info, "chkUseStreetAddress").Value = true;
-            Assert.Empty(Run(() => C(Info, "chkUseStreetAddress").FireChange()));
-            Assert.Empty(Run(() => listing.Save()));
+            Assert.Empty(Modal.Run(() => C(Info, "chkUseStreetAddress").FireChange()));
+            Assert.Empty(Modal.Run(() => listing.Save()));
             Assert.Equal("Ann Lee 12 Oak St", listing.FileAs);
             Assert.Equal("Ann Lee", listing.ItemProperties["ActualClientName"].Value);
             Reopen();
@@ -161,16 +129,16 @@ namespace RECM.Tests
             listing.ItemProperties["Deadline Closing"].Value = new DateTime(2027, 6, 1);
             SaveLinked();
             Open();
-            Run(() => C(Agreements, "btnScheduleOfficeTour").FireClick(), f =>
+            Modal.Run(() => C(Agreements, "btnScheduleOfficeTour").FireClick(), f =>
             {
                 Modal.Find<MonthCalendar>(f, "calendar").SetDate(new DateTime(2027, 3, 5));
                 Modal.Click(f, "btnOK");
             });
             Assert.Equal(new DateTime(2027, 3, 5), listing.ItemProperties["Schedule Office Tour"].Value);
-            Run(() => C(Agreements, "btnRemindScheduleOfficeTour").FireClick());
+            Modal.Run(() => C(Agreements, "btnRemindScheduleOfficeTour").FireClick());
             listing.ItemProperties["Schedule Office Tour"].Value = new DateTime(2027, 3, 6);
-            Run(() => C(Agreements, "btnRemindScheduleOfficeTour").FireClick());
-            Run(() => C(Offer, "btnRemindDeadlineClosing").FireClick());
+            Modal.Run(() => C(Agreements, "btnRemindScheduleOfficeTour").FireClick());
+            Modal.Run(() => C(Offer, "btnRemindDeadlineClosing").FireClick());
             Items calendar = app.Session.GetDefaultFolder(OlDefaultFolders.olFolderCalendar).Items;
             Assert.Equal(2, calendar.Count);
             var tour = (AppointmentItem)calendar[1];
@@ -178,7 +146,7 @@ namespace RECM.Tests
             Assert.Equal(new DateTime(2027, 3, 6), tour.Start);
             Assert.Equal(tour.EntryID, listing.ItemProperties["RemindScheduleOfficeTourEntryID"].Value);
 
-            Run(() => C(Offer, "btnClearOffer").FireClick(), f => f.DialogResult = DialogResult.Yes);
+            Modal.Run(() => C(Offer, "btnClearOffer").FireClick(), f => f.DialogResult = DialogResult.Yes);
             Assert.Equal(1, calendar.Count);
             Assert.Equal(new DateTime(4501, 1, 1), listing.ItemProperties["Deadline Closing"].Value);
         }
@@ -192,12 +160,12 @@ namespace RECM.Tests
             listing.ItemProperties["Commission Seller Agent %"].Value = 0.03;
             listing.ItemProperties["Fee Referral Percent"].Value = 0.25;
             listing.ItemProperties["Fee Office Percentage"].Value = 0.1;
-            Assert.Empty(Run(() => C(Info, "txtSalePrice").FireExit()));
+            Assert.Empty(Modal.Run(() => C(Info, "txtSalePrice").FireExit()));
             Assert.Equal(9000.0, (double)listing.ItemProperties["Commission Seller Agent $"].Value, 6);
             Assert.Equal(2250.0, (double)listing.ItemProperties["Fee Refferal Dollar"].Value, 6);
             Assert.Equal(900.0, (double)listing.ItemProperties["Fee Office Dollar"].Value, 6);
             listing.ItemProperties["Commission Seller Agent $"].Value = 6000.0;
-            Assert.Empty(Run(() => C(Info, "txtCommissionSADollar").FireExit()));
+            Assert.Empty(Modal.Run(() => C(Info, "txtCommissionSADollar").FireExit()));
             Assert.Equal(0.02, (double)listing.ItemProperties["Commission Seller Agent %"].Value, 6);
         }
 
@@ -209,7 +177,7 @@ namespace RECM.Tests
                 bmp.Save(photo, System.Drawing.Imaging.ImageFormat.Jpeg);
             SaveLinked();
             Open();
-            Run(() => C(Info, "btnBrowseListingPhoto1").FireClick(), f => PickFile(f, photo));
+            Modal.Run(() => C(Info, "btnBrowseListingPhoto1").FireClick(), f => Modal.PickFile(f, photo));
             string copy = C(Info, "imgListingPhoto1").Tag;
             Assert.Equal(Path.Combine(Recm, "Images"), Path.GetDirectoryName(copy));
             Assert.True(File.Exists(copy));
@@ -218,9 +186,9 @@ namespace RECM.Tests
             Assert.Equal(copy, C(Info, "imgListingPhoto1").Tag);
             Assert.NotNull(C(Info, "imgListingPhoto1").Picture);
             var shown = new List<Form>();
-            Run(() => C(Info, "imgListingPhoto1").FireDblClick(), shown.Add);
+            Modal.Run(() => C(Info, "imgListingPhoto1").FireDblClick(), shown.Add);
             Assert.IsType<ImagePreview>(shown.Single());
-            Run(() => C(Info, "btnDeleteImage1").FireClick());
+            Modal.Run(() => C(Info, "btnDeleteImage1").FireClick());
             Assert.False(File.Exists(copy));
             Reopen();
             Assert.True(string.IsNullOrEmpty(C(Info, "imgListingPhoto1").Tag));
@@ -232,10 +200,10 @@ namespace RECM.Tests
             Open();
             C(Info, "txtLinkPropertyWebsite").Text = "www.example.com";
             Assert.Contains("Enter valid URL for Property Website and make sure it starts with 'http://'",
-                Run(() => C(Info, "btnBrowsePropertyWebsite").FireClick()));
+                Modal.Run(() => C(Info, "btnBrowsePropertyWebsite").FireClick()));
             // A valid URL goes to the shell, which on this machine has no browser to open it with.
             C(Info, "txtLinkPropertyWebsite").Text = "http://www.example.com/home";
-            Assert.Throws<System.ComponentModel.Win32Exception>(() => Run(() => C(Info, "btnBrowsePropertyWebsite").FireClick()));
+            Assert.Throws<System.ComponentModel.Win32Exception>(() => Modal.Run(() => C(Info, "btnBrowsePropertyWebsite").FireClick()));
         }
 
         [Fact]
@@ -246,16 +214,16 @@ namespace RECM.Tests
             Action<ControlClass, string, string> edit = (combo, text, lines) =>
             {
                 combo.Text = text;
-                Run(() => combo.FireChange(), f => { Modal.Find<TextBox>(f, "txtValues").Text = lines; Modal.Click(f, "btnOK"); });
+                Modal.Run(() => combo.FireChange(), f => { Modal.Find<TextBox>(f, "txtValues").Text = lines; Modal.Click(f, "btnOK"); });
             };
             edit(C(Info, "cboArea"), Globals.EditItemText, "North\r\nSouth");
             C(Info, "cboArea").Text = "North";
-            Assert.Empty(Run(() => C(Info, "cboArea").FireChange()));
+            Assert.Empty(Modal.Run(() => C(Info, "cboArea").FireChange()));
             edit(C(Info, "cboSubdivision"), Globals.EditItemText, "Elm Park");
             Assert.Equal("", C(Info, "cboSubdivision").Text);
             Assert.Equal(2, C(Info, "cboSubdivision").ListCount);
             C(Info, "cboArea").Text = "South";
-            Assert.Empty(Run(() => C(Info, "cboArea").FireChange()));
+            Assert.Empty(Modal.Run(() => C(Info, "cboArea").FireChange()));
             Assert.Equal(1, C(Info, "cboSubdivision").ListCount);
 
             ComboManager.ComboValuesManager = ObjectXMLSerializer<ComboManager>.Load(Path.Combine(Recm, "ComboValues.xml"), SerializedFormat.Document);
@@ -278,11 +246,11 @@ namespace RECM.Tests
             listing.ItemProperties["Bedrooms"].Value = 3;
             SaveLinked();
             Open();
-            Run(() => C(Agreements, "btnBrowseMarketingDoc").FireClick(), f => PickFile(f, template));
-            var texts = Run(() => C(Agreements, "btnGenerateMarketingDoc").FireClick(), f =>
+            Modal.Run(() => C(Agreements, "btnBrowseMarketingDoc").FireClick(), f => Modal.PickFile(f, template));
+            var texts = Modal.Run(() => C(Agreements, "btnGenerateMarketingDoc").FireClick(), f =>
             {
                 if (f.GetType().Name != "MessageBoxForm")
-                    PickFile(f, doc);
+                    Modal.PickFile(f, doc);
             });
             Assert.Equal(new[] { "The report has beed succesfully generated." }, texts);
             Assert.Equal("For sale: 12 Oak St, 3 bedrooms.", File.ReadAllText(doc));
@@ -292,10 +260,10 @@ namespace RECM.Tests
             // A report from the template typed into its combo, not browsed.
             string report = Path.Combine(Work, "report.doc");
             C(Agreements, "cmbSelectReportsTemplate").Text = template;
-            Run(() => C(Agreements, "btnGenerateListingReports").FireClick(), f =>
+            Modal.Run(() => C(Agreements, "btnGenerateListingReports").FireClick(), f =>
             {
                 if (f.GetType().Name != "MessageBoxForm")
-                    PickFile(f, report);
+                    Modal.PickFile(f, report);
             });
             Assert.Equal("For sale: 12 Oak St, 3 bedrooms.", File.ReadAllText(report));
         }
@@ -307,16 +275,16 @@ namespace RECM.Tests
             File.WriteAllText(file, "offer");
             SaveLinked();
             Open();
-            Run(() => C(Agreements, "btnAttach").FireClick(), f => PickFile(f, file));
+            Modal.Run(() => C(Agreements, "btnAttach").FireClick(), f => Modal.PickFile(f, file));
             ControlClass list = C(Agreements, "listboxAttachments");
             Assert.Equal("offer.doc", list.get_List(0, 0));
             list.ListIndex = 0;
-            Assert.Empty(Run(() => list.FireDblClick()));
+            Assert.Empty(Modal.Run(() => list.FireDblClick()));
             Reopen();
             list = C(Agreements, "listboxAttachments");
             Assert.Equal(1, list.ListCount);
             list.ListIndex = 0;
-            Assert.Empty(Run(() => C(Agreements, "btnRemoveAttachment").FireClick()));
+            Assert.Empty(Modal.Run(() => C(Agreements, "btnRemoveAttachment").FireClick()));
             Assert.Equal(0, list.ListCount);
             Assert.Empty(ObjectXMLSerializer<List<REClientManager.Common.Attachment>>.Load(Path.Combine(Recm, "Listings", "ListingsAttachments"), SerializedFormat.Document));
         }
@@ -331,25 +299,25 @@ namespace RECM.Tests
             bob.Save();
             SaveLinked();
             Open();
-            Run(() => C(Contacts, "btnContactLookupTitle").FireClick(), f =>
+            Modal.Run(() => C(Contacts, "btnContactLookupTitle").FireClick(), f =>
             {
                 Modal.Find<ListView>(f, "lvContacts").Items[0].Selected = true;
                 Modal.Click(f, "btnOK");
             });
             Assert.Equal("Title Co", C(Contacts, "txtContactTitleCompany").Text);
-            Run(() => listing.Save());
+            Modal.Run(() => listing.Save());
             bob.MobileTelephoneNumber = "555-0202";
             bob.Save();
             Reopen();
             Assert.Equal("Bob Roe", C(Contacts, "txtContactTitleName").Text);
             Assert.Equal("555-0202", C(Contacts, "txtContactTitleCell").Text);
 
-            Assert.Empty(Run(() => C(Contacts, "btnContactOpenTitle").FireClick()));
+            Assert.Empty(Modal.Run(() => C(Contacts, "btnContactOpenTitle").FireClick()));
             Assert.Contains(app.Inspectors.Cast<Inspector>(), i => i.CurrentItem == bob);
-            Assert.Empty(Run(() => C(Contacts, "btnContactApptTitle").FireClick()));
+            Assert.Empty(Modal.Run(() => C(Contacts, "btnContactApptTitle").FireClick()));
             var appt = (AppointmentItem)app.Inspectors.Cast<Inspector>().Last().CurrentItem;
             Assert.Equal("Title/Escrow Officer Bob Roe", appt.Subject);
-            Assert.Empty(Run(() => C(Contacts, "btnContactClearTitle").FireClick()));
+            Assert.Empty(Modal.Run(() => C(Contacts, "btnContactClearTitle").FireClick()));
             Assert.Equal("", C(Contacts, "txtContactTitleName").Text);
             Assert.True(string.IsNullOrEmpty(C(Contacts, "txtContactTitleName").Tag));
         }
@@ -359,7 +327,7 @@ namespace RECM.Tests
             SaveLinked();
             Open();
             client.Delete();
-            Assert.Equal(new[] { "The contact associated with this listing has been removed" }, Run(() => listing.Save()));
+            Assert.Equal(new[] { "The contact associated with this listing has been removed" }, Modal.Run(() => listing.Save()));
             Assert.Equal("", C(Info, "FullName").Text);
         }
 
@@ -370,7 +338,7 @@ namespace RECM.Tests
             SaveLinked();
             listing.Display(false);
             inspector = app.Inspectors[1];
-            Assert.Equal(new[] { "The picture file \"gone.jpg\" has been deleted." }, Run(() => new ListingsFormHandler().Init(inspector)));
+            Assert.Equal(new[] { "The picture file \"gone.jpg\" has been deleted." }, Modal.Run(() => new ListingsFormHandler().Init(inspector)));
             Assert.Null(listing.ItemProperties["imgListingPhoto2Tag"].Value);
         }
     }

@@ -63,45 +63,13 @@ namespace RECM.Tests
 
         private void Reopen()
         {
-            Run(() => inspector.Close(OlInspectorClose.olSave));
+            Modal.Run(() => inspector.Close(OlInspectorClose.olSave));
             Open();
         }
 
         private ControlClass C(string page, string name)
         {
             return (ControlClass)((UserForm)inspector.ModifiedFormPages[page]).Controls._GetItemByName(name);
-        }
-
-        // Runs the action, answering its dialogs; returns the texts of the message boxes shown.
-        private static List<string> Run(Action action, Action<Form> answer = null)
-        {
-            var texts = new List<string>();
-            Modal.Answer(action, f =>
-            {
-                if (f.GetType().Name == "MessageBoxForm")
-                    texts.Add(Modal.Text(f));
-                if (answer != null)
-                    answer(f);
-            });
-            return texts;
-        }
-
-        private static IEnumerable<T> All<T>(System.Windows.Forms.Control parent) where T : System.Windows.Forms.Control
-        {
-            foreach (System.Windows.Forms.Control c in parent.Controls)
-            {
-                if (c is T)
-                    yield return (T)c;
-                foreach (T t in All<T>(c))
-                    yield return t;
-            }
-        }
-
-        // Answers Mono's open/save file dialog with a path.
-        private static void PickFile(Form f, string path)
-        {
-            All<ComboBox>(f).First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
-            All<Button>(f).First(b => b.Text == "Open" || b.Text == "Save").PerformClick();
         }
 
         private void AddCandidate(string address, string mlsID)
@@ -115,18 +83,18 @@ namespace RECM.Tests
         public void SaveNeedsClientAndTransactionNameThenSetsFileAs()
         {
             Open();
-            Assert.Contains("Please link to client", Run(() => purchase.Save()));
-            Run(() => C(Req, "btnSelectClient").FireClick(), f =>
+            Assert.Contains("Please link to client", Modal.Run(() => purchase.Save()));
+            Modal.Run(() => C(Req, "btnSelectClient").FireClick(), f =>
             {
                 Modal.Find<ListView>(f, "lvClients").Items[0].Selected = true;
                 Modal.Click(f, "btnOK");
             });
             Assert.Equal("Ann Lee", C(Req, "FullName").Text);
-            Assert.Contains("Please enter transaction name", Run(() => purchase.Save()));
+            Assert.Contains("Please enter transaction name", Modal.Run(() => purchase.Save()));
             Assert.Equal("", purchase.EntryID);
 
             purchase.ItemProperties["Purchase Transaction Name"].Value = "Buy Home";
-            Assert.Empty(Run(() => purchase.Save()));
+            Assert.Empty(Modal.Run(() => purchase.Save()));
             Assert.Equal("Ann Lee Buy Home", purchase.FileAs);
             Assert.Equal("Ann Lee", purchase.ItemProperties["ActualClientName"].Value);
             Reopen();
@@ -140,7 +108,7 @@ namespace RECM.Tests
             Action<ControlClass, string> edit = (combo, lines) =>
             {
                 combo.Text = Globals.EditItemText;
-                Run(() => combo.FireChange(), f => { Modal.Find<TextBox>(f, "txtValues").Text = lines; Modal.Click(f, "btnOK"); });
+                Modal.Run(() => combo.FireChange(), f => { Modal.Find<TextBox>(f, "txtValues").Text = lines; Modal.Click(f, "btnOK"); });
             };
             edit(C(Req, "cboReqArea"), "North\r\nSouth");
             edit(C(Offer, "cboArea"), "East");
@@ -162,13 +130,13 @@ namespace RECM.Tests
             bob.Save();
             SaveLinked();
             Open();
-            Run(() => C(Contacts, "btnContactLookupAttorney").FireClick(), f =>
+            Modal.Run(() => C(Contacts, "btnContactLookupAttorney").FireClick(), f =>
             {
                 Modal.Find<ListView>(f, "lvContacts").Items[0].Selected = true;
                 Modal.Click(f, "btnOK");
             });
             Assert.Equal("Law Co", C(Contacts, "txtContactAttorneyCompany").Text);
-            Run(() => purchase.Save());
+            Modal.Run(() => purchase.Save());
             bob.BusinessTelephoneNumber = "555-0202";
             bob.Save();
             Reopen();
@@ -192,7 +160,7 @@ namespace RECM.Tests
             AddCandidate("1 Elm St\r\nSpringfield", "MLS1");
             Assert.Equal("", purchase.BusinessAddress);
             Assert.Equal("MLS1", purchase.ItemProperties["MLSID"].Value);
-            Assert.Equal(new[] { "Address already exists." }, Run(() => AddCandidate("1 Elm St\r\nSpringfield", "MLS2")));
+            Assert.Equal(new[] { "Address already exists." }, Modal.Run(() => AddCandidate("1 Elm St\r\nSpringfield", "MLS2")));
             AddCandidate("2 Oak St", "");
             var list = (mscomctl.ListView)C(Candidates, "lvCandidateProperties");
             Assert.Equal(2, list.ListItems.Count);
@@ -212,7 +180,7 @@ namespace RECM.Tests
 
             C(Candidates, "lvCandidateProperties").FireItemClick(list.ListItems[1]);
             Assert.Null(purchase.ItemProperties["Candidate Likes"].Value);
-            Run(() => purchase.Save());
+            Modal.Run(() => purchase.Save());
             Reopen();
             list = (mscomctl.ListView)C(Candidates, "lvCandidateProperties");
             Assert.Equal(2, list.ListItems.Count);
@@ -232,7 +200,7 @@ namespace RECM.Tests
             File.WriteAllText(string.Format(url, "MLS1"), "#!/bin/sh\necho \"$0\" > " + opened + ".new && mv " + opened + ".new " + opened + "\n");
             System.Diagnostics.Process.Start("chmod", "+x " + string.Format(url, "MLS1")).WaitForExit();
             Open();
-            Run(() => C(Candidates, "btnConfigMLSURL").FireClick(), f =>
+            Modal.Run(() => C(Candidates, "btnConfigMLSURL").FireClick(), f =>
             {
                 Modal.Find<TextBox>(f, "txtMLSURL").Text = url;
                 Modal.Click(f, "btnOK");
@@ -252,7 +220,7 @@ namespace RECM.Tests
         {
             SaveLinked();
             Open();
-            Run(() => C(Offer, "btnDeadlineClosing").FireClick(), f =>
+            Modal.Run(() => C(Offer, "btnDeadlineClosing").FireClick(), f =>
             {
                 Modal.Find<MonthCalendar>(f, "calendar").SetDate(new DateTime(2027, 6, 1));
                 Modal.Click(f, "btnOK");
@@ -260,15 +228,15 @@ namespace RECM.Tests
             Assert.Equal(new DateTime(2027, 6, 1), purchase.ItemProperties["Deadline Closing"].Value);
             C(Req, "FullName").Text = "Ann Lee";
             C(Req, "txtTransactionName").Text = "Buy Home";
-            Run(() => C(Offer, "btnRemindDeadlineClosing").FireClick());
-            Run(() => C(Offer, "btnRemindDeadlineClosing").FireClick());
+            Modal.Run(() => C(Offer, "btnRemindDeadlineClosing").FireClick());
+            Modal.Run(() => C(Offer, "btnRemindDeadlineClosing").FireClick());
             Items calendar = app.Session.GetDefaultFolder(OlDefaultFolders.olFolderCalendar).Items;
             var appt = (AppointmentItem)calendar.Cast<object>().Single();
             Assert.Equal("Ann Lee - Buy Home: Closing Deadline", appt.Subject);
             Assert.Equal(appt.EntryID, purchase.ItemProperties["DeadlineClosingEntryID"].Value);
 
             purchase.ItemProperties["Purchase Price Total"].Value = 300000.0;
-            Run(() => C(Offer, "btnClearOffer").FireClick(), f => f.DialogResult = DialogResult.Yes);
+            Modal.Run(() => C(Offer, "btnClearOffer").FireClick(), f => f.DialogResult = DialogResult.Yes);
             Assert.Equal(0, calendar.Count);
             Assert.Null(purchase.ItemProperties["Purchase Price Total"].Value);
             Assert.Equal(OutlookItem.NoDate, purchase.ItemProperties["Deadline Closing"].Value);
@@ -301,20 +269,20 @@ namespace RECM.Tests
             File.WriteAllText(template, "Offer for RECMPurchase_Name.");
             SaveLinked();
             Open();
-            Run(() => C(Req, "btnBrowseMarketingDoc").FireClick(), f => PickFile(f, template));
-            var texts = Run(() => C(Req, "btnGenerateMarketingDoc").FireClick(), f =>
+            Modal.Run(() => C(Req, "btnBrowseMarketingDoc").FireClick(), f => Modal.PickFile(f, template));
+            var texts = Modal.Run(() => C(Req, "btnGenerateMarketingDoc").FireClick(), f =>
             {
                 if (f.GetType().Name != "MessageBoxForm")
-                    PickFile(f, doc);
+                    Modal.PickFile(f, doc);
             });
             Assert.Equal(new[] { "The report has beed succesfully generated." }, texts);
             Assert.Equal("Offer for Buy Home.", File.ReadAllText(doc));
             File.Delete(doc);
-            Run(() => C(Req, "btnBrowseListingReports").FireClick(), f => PickFile(f, template));
-            Run(() => C(Req, "btnGenerateListingReports").FireClick(), f =>
+            Modal.Run(() => C(Req, "btnBrowseListingReports").FireClick(), f => Modal.PickFile(f, template));
+            Modal.Run(() => C(Req, "btnGenerateListingReports").FireClick(), f =>
             {
                 if (f.GetType().Name != "MessageBoxForm")
-                    PickFile(f, doc);
+                    Modal.PickFile(f, doc);
             });
             Assert.Equal("Offer for Buy Home.", File.ReadAllText(doc));
             Reopen();
@@ -329,8 +297,8 @@ namespace RECM.Tests
             File.WriteAllText(a, "a");
             File.WriteAllText(b, "b");
             Open();
-            Run(() => C(Req, "btnAttach").FireClick(), f => PickFile(f, a));
-            Run(() => C(Req, "btnAttach").FireClick(), f => PickFile(f, b));
+            Modal.Run(() => C(Req, "btnAttach").FireClick(), f => Modal.PickFile(f, a));
+            Modal.Run(() => C(Req, "btnAttach").FireClick(), f => Modal.PickFile(f, b));
             ControlClass list = C(Req, "listboxAttachments");
             list.ListIndex = 1;
             list.FireDblClick();

@@ -257,11 +257,7 @@ namespace RECM.Tests
                 }
                 else if (f.GetType().Name == "DialogForm")
                 {
-                    // Mono's file dialog window (its owner the OpenFileDialog): the file name typed in, Open clicked.
-                    object dialog = f.GetType().GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
-                    Func<string, Control> field = name => (Control)typeof(FileDialog).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog);
-                    field("fileNameComboBox").Text = tmz;
-                    ((Button)field("openSaveButton")).PerformClick();
+                    Modal.PickFile(f, tmz);
                 }
             });
 

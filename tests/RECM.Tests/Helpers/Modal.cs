@@ -84,5 +84,37 @@ namespace RECM.Tests.Helpers
         {
             Find<Button>(f, buttonName).PerformClick();
         }
+
+        // Runs the action, answering its dialogs; returns the texts of the message boxes shown.
+        public static List<string> Run(Action action, Action<Form> answer = null)
+        {
+            var texts = new List<string>();
+            Answer(action, f =>
+            {
+                if (f.GetType().Name == "MessageBoxForm")
+                    texts.Add(Text(f));
+                if (answer != null)
+                    answer(f);
+            });
+            return texts;
+        }
+
+        public static IEnumerable<T> All<T>(Control parent) where T : Control
+        {
+            foreach (Control c in parent.Controls)
+            {
+                if (c is T)
+                    yield return (T)c;
+                foreach (T t in All<T>(c))
+                    yield return t;
+            }
+        }
+
+        // Answers Mono's open/save file dialog with a path.
+        public static void PickFile(Form f, string path)
+        {
+            All<ComboBox>(f).First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+            All<Button>(f).First(b => b.Text == "Open" || b.Text == "Save").PerformClick();
+        }
     }
 }
