@@ -38,7 +38,7 @@ namespace REClientManager
                 this.Text = "Convert Outlook contacts to RECM contacts";
             }
 
-            lvContacts.Init(new REClientManager.Common.ListViewColumnSorter());
+            lvContacts.Init(new REClientManager.Common.ListViewItemComparer());
 
             Log.LogInfo(GeneralCategory, "Exiting CopyContactsForm::CopyContactsForm()");
         }
