@@ -223,8 +223,8 @@ namespace REClientManager.Common
         }
 
         /// <summary>
-        /// The registration date is written only for beta keys; for other editions Value2 keeps its
-        /// previous content.
+        /// The registration date is written for the keys that expire from it (beta and extended
+        /// trial, isBeta true); for a release key Value2 keeps its previous content.
         /// </summary>
         public static void SetRegistry(string appKey, DateTime regDate, bool isBeta, string email )
         {

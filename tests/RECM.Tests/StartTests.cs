@@ -232,8 +232,10 @@ namespace RECM.Tests
             Assert.Equal(new[] { screen }, dialogs);
         }
 
-        [Fact]
-        public void Import_refuses_a_wrong_template_key_and_removes_the_unpacked_files()
+        [Theory]
+        [InlineData("agent@example.com", "AB-CDEF-GHIJ-KL", "Invalid registration info")]
+        [InlineData("nobody", "Invalid email", "Please enter a valid e-mail address.")]
+        public void Import_refuses_a_wrong_template_key_and_removes_the_unpacked_files(string email, string key, string refusal)
         {
             string source = Path.Combine(Path.GetTempPath(), "recm-tmz"), tmz = Path.Combine(Path.GetTempPath(), "Open House.tmz");
             string unpacked = Path.Combine(Path.GetTempPath(), "Open House");
@@ -242,6 +244,7 @@ namespace RECM.Tests
             Directory.CreateDirectory(Path.Combine(source, "Attachments"));
             File.WriteAllText(Path.Combine(source, "Attachments", "flyer.txt"), "flyer");
             var template = new Template { TemplateKey = "open-house", Campaign = REClientManager.Campaigns.CampaignFactory.GetNewCampaign() };
+            template.Campaign.ID = Guid.NewGuid().ToString();
             ObjectXMLSerializer<Template>.Save(template, Path.Combine(source, "template"), SerializedFormat.Binary);
             new ICSharpCode.SharpZipLib.Zip.FastZip().CreateZip(tmz, source, true, null);
             Start();
@@ -251,8 +254,8 @@ namespace RECM.Tests
             {
                 if (f is TemplateRegistration)
                 {
-                    Modal.Find<TextBox>(f, "txtEmail").Text = "agent@example.com";
-                    Modal.Find<TextBox>(f, "txtKey").Text = "AB-CDEF-GHIJ-KL";
+                    Modal.Find<TextBox>(f, "txtEmail").Text = email;
+                    Modal.Find<TextBox>(f, "txtKey").Text = key;
                     Modal.Click(f, "btnOK");
                 }
                 else if (f.GetType().Name == "DialogForm")
@@ -261,8 +264,9 @@ namespace RECM.Tests
                 }
             });
 
-            Assert.Equal(new[] { "DialogForm", "TemplateRegistration", "Invalid registration info" }, dialogs);
+            Assert.Equal(new[] { "DialogForm", "TemplateRegistration", refusal }, dialogs);
             Assert.False(Directory.Exists(unpacked));
+            Assert.False(File.Exists(Path.Combine(Recm, "Campaigns", template.Campaign.ID)));
         }
 
         [Fact]

@@ -34,7 +34,7 @@ namespace REClientManager.WindowsForms
                 MessageBox.Show("Invalid registration info", "RECM", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
-            Validator.SetRegistry(key, DateTime.Today, Validator.IsBetaKey(key, email), email);
+            Validator.SetRegistry(key, DateTime.Today, Validator.IsBetaKey(key, email) || Validator.IsExtendedTrialKey(key, email), email);
             MessageBox.Show("Thank you for registering RE Client Manager.", "RECM", MessageBoxButtons.OK, MessageBoxIcon.Information);
             this.DialogResult = DialogResult.OK;
             this.Close();

@@ -1,4 +1,6 @@
+using System;
 using System.Windows.Forms;
+using REClientManager.Common;
 
 namespace REClientManager.WindowsForms
 {
@@ -10,6 +12,17 @@ namespace REClientManager.WindowsForms
         public TemplateRegistration()
         {
             InitializeComponent();
+        }
+
+        private void BtnOK_Click(object sender, EventArgs e)
+        {
+            // A bad address would make GenerateHash answer "Invalid email", which as a key would match.
+            if (!Validator.IsValidEmail(this.Email.Trim()))
+            {
+                MessageBox.Show("Please enter a valid e-mail address.", "RECM", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
+            this.DialogResult = DialogResult.OK;
         }
 
         public string Email
