@@ -93,6 +93,12 @@ namespace RECM.Tests
             }
             // The closed listing's handler no longer checks its saves.
             Assert.Empty(Modal.Run(() => listing.Save()));
+            // Two windows closed out of order: each close detaches its own handler.
+            Modal.Run(() => contact.Display(false));
+            Modal.Run(() => client.Display(false));
+            Modal.Run(() => app.Inspectors[2].Close(OlInspectorClose.olDiscard));
+            Modal.Run(() => app.Inspectors[1].Close(OlInspectorClose.olDiscard));
+            Assert.Null(handler());
             addin.OnDisconnection(ext_DisconnectMode.ext_dm_UserClosed, ref custom);
         }
 
@@ -111,7 +117,7 @@ namespace RECM.Tests
             Assert.Equal(client.HomeAddress, listing.HomeAddress);
             Assert.True(C(Info, "Address").Locked);
             Assert.Contains("Please enter transaction name", Modal.Run(() => listing.Save()));
-            Assert.Equal("", listing.EntryID);
+            Assert.Null(listing.EntryID);
 
             C(Info, "chkUseStreetAddress").Value = true;
             Assert.Empty(Modal.Run(() => C(Info, "chkUseStreetAddress").FireChange()));
@@ -125,6 +131,14 @@ namespace RECM.Tests
         [Fact]
         public void PickedDatesGetOneReminderEachAndClearOfferDeletesThem()
         {
+            Items calendar = app.Session.GetDefaultFolder(OlDefaultFolders.olFolderCalendar).Items;
+            listing.ItemProperties["Schedule Office Tour"].Value = new DateTime(2027, 3, 4);
+            Open();
+            Assert.Equal(new[] { "You have to save the listing first! Do you wish to save it now?" },
+                Modal.Run(() => C(Agreements, "btnRemindScheduleOfficeTour").FireClick(), f => f.DialogResult = DialogResult.No));
+            Assert.Equal(0, calendar.Count);
+            Modal.Run(() => inspector.Close(OlInspectorClose.olDiscard));
+
             listing.ItemProperties["Schedule Office Tour"].Value = new DateTime(4501, 1, 1);
             listing.ItemProperties["Deadline Closing"].Value = new DateTime(2027, 6, 1);
             SaveLinked();
@@ -139,7 +153,6 @@ namespace RECM.Tests
             listing.ItemProperties["Schedule Office Tour"].Value = new DateTime(2027, 3, 6);
             Modal.Run(() => C(Agreements, "btnRemindScheduleOfficeTour").FireClick());
             Modal.Run(() => C(Offer, "btnRemindDeadlineClosing").FireClick());
-            Items calendar = app.Session.GetDefaultFolder(OlDefaultFolders.olFolderCalendar).Items;
             Assert.Equal(2, calendar.Count);
             var tour = (AppointmentItem)calendar[1];
             Assert.Equal("Office Tour: Ann Lee - 12 Oak St", tour.Subject);

@@ -91,7 +91,7 @@ namespace RECM.Tests
             });
             Assert.Equal("Ann Lee", C(Req, "FullName").Text);
             Assert.Contains("Please enter transaction name", Modal.Run(() => purchase.Save()));
-            Assert.Equal("", purchase.EntryID);
+            Assert.Null(purchase.EntryID);
 
             purchase.ItemProperties["Purchase Transaction Name"].Value = "Buy Home";
             Assert.Empty(Modal.Run(() => purchase.Save()));
@@ -218,6 +218,14 @@ namespace RECM.Tests
         [Fact]
         public void DeadlineGetsReminderAndClearOfferEmptiesTheOfferAndDeletesIt()
         {
+            Items calendar = app.Session.GetDefaultFolder(OlDefaultFolders.olFolderCalendar).Items;
+            purchase.ItemProperties["Deadline Closing"].Value = new DateTime(2027, 6, 1);
+            Open();
+            Assert.Equal(new[] { "You have to save the purchase first!" }, Modal.Run(() => C(Offer, "btnRemindDeadlineClosing").FireClick()));
+            Assert.Equal(0, calendar.Count);
+            Modal.Run(() => inspector.Close(OlInspectorClose.olDiscard));
+
+            purchase.ItemProperties["Deadline Closing"].Value = OutlookItem.NoDate;
             SaveLinked();
             Open();
             Modal.Run(() => C(Offer, "btnDeadlineClosing").FireClick(), f =>
@@ -230,7 +238,6 @@ namespace RECM.Tests
             C(Req, "txtTransactionName").Text = "Buy Home";
             Modal.Run(() => C(Offer, "btnRemindDeadlineClosing").FireClick());
             Modal.Run(() => C(Offer, "btnRemindDeadlineClosing").FireClick());
-            Items calendar = app.Session.GetDefaultFolder(OlDefaultFolders.olFolderCalendar).Items;
             var appt = (AppointmentItem)calendar.Cast<object>().Single();
             Assert.Equal("Ann Lee - Buy Home: Closing Deadline", appt.Subject);
             Assert.Equal(appt.EntryID, purchase.ItemProperties["DeadlineClosingEntryID"].Value);

@@ -149,6 +149,8 @@ namespace RECM.Tests
             Assert.Single(Root.Folders.Cast<Outlook.MAPIFolder>(), f => f.Name == "Contacts - Real Estate");
             second.OnDisconnection(ext_DisconnectMode.ext_dm_UserClosed, ref custom);
             Assert.Empty(Menus());
+            Run(() => ((Outlook.ContactItem)outlook.Session.GetDefaultFolder(Outlook.OlDefaultFolders.olFolderContacts).Items.Add()).Display(false));
+            Assert.Null(Handler(second));
         }
 
         [Fact]

@@ -19,7 +19,6 @@ namespace Microsoft.Office.Interop.Outlook
             Application = application;
             Parent = parent;
             MessageClass = messageClass;
-            EntryID = string.Empty;
             ItemProperties = new ItemProperties(this);
         }
 
@@ -43,7 +42,7 @@ namespace Microsoft.Office.Interop.Outlook
         /// <summary>The folder holding the item (the one it is saved to).</summary>
         public MAPIFolder Parent { get; internal set; }
 
-        /// <summary>Empty until the item is first saved, as in Outlook.</summary>
+        /// <summary>Null until the item is first saved, as in Outlook.</summary>
         public string EntryID { get; private set; }
 
         public string MessageClass

@@ -571,6 +571,9 @@ namespace OutlookIO.OutlookWrapper
                 this.timer.Enabled = false;
                 this.timer.Dispose();
             }
+            // Init may not have run when the start failed part way.
+            if (this.inspectors != null)
+                this.inspectors.NewInspector -= new Outlook.InspectorsEvents_NewInspectorEventHandler(this.Inspectors_NewInspector);
             this.adxmapiStoreAccessor.LogOff();
             Log.LogInfo(GeneralCategory, "Exiting OutlookApplication::CleanUp()");
         }
@@ -628,8 +631,11 @@ namespace OutlookIO.OutlookWrapper
         {
             Log.LogInfo(GeneralCategory, "Entering OutlookApplication::FormHandler_InspectorClosed()");
             //optimisation get rid of () when inspector is closed
-            this.formHandler.InspectorClosed -= new EventHandler(FormHandler_InspectorClosed);
-            this.formHandler = null;
+            // Another window may have been opened since: detach the handler that closed, not the latest one.
+            BaseFormHandler closed = (BaseFormHandler)sender;
+            closed.InspectorClosed -= new EventHandler(FormHandler_InspectorClosed);
+            if (this.formHandler == closed)
+                this.formHandler = null;
             Log.LogInfo(GeneralCategory, "Exiting OutlookApplication::FormHandler_InspectorClosed()");
         }
 
