@@ -98,7 +98,7 @@ namespace REClientManager.WindowsForms
         private System.Windows.Forms.TextBox txtEmail;
         private System.Windows.Forms.Label lblKey;
         private System.Windows.Forms.TextBox txtKey;
-        private System.Windows.Forms.Button btnOK;
+        protected System.Windows.Forms.Button btnOK;
         private System.Windows.Forms.Button btnCancel;
     }
 }

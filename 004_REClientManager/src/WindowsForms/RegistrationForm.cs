@@ -14,21 +14,27 @@ namespace REClientManager.WindowsForms
             InitializeComponent();
         }
 
-        private void BtnOK_Click(object sender, EventArgs e)
+        public string Email
         {
-            string email = this.txtEmail.Text.Trim();
-            string key = this.txtKey.Text.Trim();
+            get { return this.txtEmail.Text; }
+        }
+
+        public string Key
+        {
+            get { return this.txtKey.Text; }
+        }
+
+        protected virtual void BtnOK_Click(object sender, EventArgs e)
+        {
+            string email = this.Email.Trim();
+            string key = this.Key.Trim();
             if (key.Length == 0)
             {
                 MessageBox.Show("Please enter the registration key.", "RECM", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
-            // A bad address would make GenerateHash answer "Invalid email", which as a key would match.
-            if (!Validator.IsValidEmail(email))
-            {
-                MessageBox.Show("Please enter a valid e-mail address.", "RECM", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            if (!HasValidEmail())
                 return;
-            }
             if (!Validator.ValidateRegister(key, email))
             {
                 MessageBox.Show("Invalid registration info", "RECM", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -38,6 +44,18 @@ namespace REClientManager.WindowsForms
             MessageBox.Show("Thank you for registering RE Client Manager.", "RECM", MessageBoxButtons.OK, MessageBoxIcon.Information);
             this.DialogResult = DialogResult.OK;
             this.Close();
+        }
+
+        /// <summary>
+        /// A bad address would make GenerateHash answer "Invalid email", which as a key would match: it is refused
+        /// with a message.
+        /// </summary>
+        protected bool HasValidEmail()
+        {
+            if (Validator.IsValidEmail(this.Email.Trim()))
+                return true;
+            MessageBox.Show("Please enter a valid e-mail address.", "RECM", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            return false;
         }
     }
 }
