@@ -67,6 +67,8 @@ namespace REClientManagerInstall
                     throw new InstallException("Failed to register "+Assembly.Load("RECMOutlookIO").ToString()
                         +" assembly for COM Interop.");
                 }
+                // From here on a failed install rolls back, and Rollback unregisters when it finds this flag.
+                stateSaver[RECM_W_KEY] = true;
                 Trace.TraceInformation("InstallerRECMClass::Registered!");
                 Trace.TraceInformation("Assembly Location:="+Assembly.Load("RECMOutlookIO").Location);
                 Trace.TraceInformation("Assembly FullName:="+Assembly.Load("RECMOutlookIO").FullName);
@@ -88,9 +90,9 @@ namespace REClientManagerInstall
             {
                 Trace.TraceInformation("InstallerRECMClass::Commit()");
                 base.Commit(stateSaver);
-                // This flag is what Rollback reads before it unregisters. IDictionary.Add throws
-                // if the key is already present.
-                stateSaver.Add(RECM_W_KEY, true);
+                // This flag is what Rollback reads before it unregisters; Install has set it
+                // already, and the indexer keeps it without throwing.
+                stateSaver[RECM_W_KEY] = true;
             }
             catch (Exception ex)
             {

@@ -99,6 +99,8 @@ namespace REClientManager
                     Log.LogMessageAlways(GeneralCategory, TraceEventType.Error, strInstallError);
                     throw new InstallException(strInstallError);
                 }
+                // From here on a failed install rolls back, and Rollback unregisters when it finds this marker.
+                stateSaver[RecmWKey] = true;
 
                 // This runs after COM registration. A missing or too-old Outlook throws
                 // InstallException, which the outer catch logs and rethrows so that Install fails.
@@ -206,8 +208,8 @@ namespace REClientManager
                     Log.LogError(GeneralCategory, ex, true);
                 }
 
-                // Rollback only unregisters when this marker exists and is true.
-                stateSaver.Add(RecmWKey, true);
+                // Rollback only unregisters when this marker exists and is true; Install has set it already.
+                stateSaver[RecmWKey] = true;
             }
             catch (Exception ex)
             {
@@ -225,8 +227,8 @@ namespace REClientManager
                 Log.LogMessageAlways(GeneralCategory, TraceEventType.Information, "Entering InstallerRECMClass::Rollback()");
                 base.Rollback(stateSaver);
 
-                // If the marker is absent, Commit never got this far, and unregistering is
-                // skipped.
+                // If the marker is absent, Install never registered the assembly, and
+                // unregistering is skipped.
                 if (stateSaver.Contains(RecmWKey))
                 {
                     if ((bool)stateSaver[RecmWKey])
@@ -353,6 +355,12 @@ namespace REClientManager
                 }
             }
             catch {}
+            // The per-user key (or the root, when it could not be opened) is closed before the
+            // machine-wide lookup reuses the variable.
+            if (key != null)
+            {
+                key.Close();
+            }
             key = Registry.LocalMachine;
             // An empty result after both lookups is returned as string.Empty, never null.
             if (string.IsNullOrEmpty(result))

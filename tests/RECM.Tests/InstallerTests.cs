@@ -63,6 +63,7 @@ namespace RECM.Tests
             Configuration.Save();
             var state = new Hashtable();
             new InstallerIO().Commit(state);
+            new InstallerIO().Commit(state); // as after Install, which saves the marker once registered
 
             Configuration.Load();
             Assert.Equal("1", Configuration.AppConfiguration.MigrationScheduled);
@@ -79,6 +80,8 @@ namespace RECM.Tests
             var state = new Hashtable();
             new InstallerRECMClass().Commit(state);
             Assert.Equal(true, state[Marker]);
+            // Install sets the marker once registered; Commit then keeps it.
+            new InstallerRECMClass().Commit(state);
         }
     }
 }
