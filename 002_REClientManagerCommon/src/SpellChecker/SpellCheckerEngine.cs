@@ -48,7 +48,8 @@ namespace REClientManager.Common.SpellChecker
         {
             this.text = text;
 
-            // Every call adds another blank document to the same Word instance to hold the text.
+            // Every call adds a blank document to the same Word instance to hold the text, and
+            // closes it once checked.
             Document doc = this.wordApp.Documents.Add(
                 ref optional,
                 ref optional,
@@ -113,6 +114,9 @@ namespace REClientManager.Common.SpellChecker
                 }
 
             }
+
+            object saveChanges = false;
+            doc.Close(ref saveChanges, ref optional, ref optional);
         }
 
        
