@@ -62,8 +62,8 @@ namespace REClientManager
         /// <returns>bool</returns>
         public bool Update(ComboValues combo)
         {
-            //call arraylist binarysearch method to find matching ComboValues
-            int pos = combos.BinarySearch(combo);
+            //find the ComboValues with the same ComboID (the list is kept in the order entries were added)
+            int pos = combos.IndexOf(Get(combo.ComboID));
 
             //found an instance
             if (pos >= 0)

@@ -63,8 +63,13 @@ namespace RECM.Tests
         }
 
         [Fact]
-        public void MissingFileOrFolderThrows()
+        public void MissingFileOrFolderAndForeignBinaryContentThrow()
         {
+            string foreign = Path.GetTempFileName();
+            ObjectXMLSerializer<Version>.Save(new Version(1, 2), foreign, SerializedFormat.Binary);
+            Assert.Throws<System.Runtime.Serialization.SerializationException>(() => ObjectXMLSerializer<Campaign>.Load(foreign, SerializedFormat.Binary));
+            File.Delete(foreign);
+
             string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
             Assert.Throws<DirectoryNotFoundException>(() => ObjectXMLSerializer<List<string>>.Load(Path.Combine(folder, "x"), SerializedFormat.Document));
             Directory.CreateDirectory(folder);

@@ -99,6 +99,11 @@ namespace RECM.Tests
             Modal.Run(() => app.Inspectors[2].Close(OlInspectorClose.olDiscard));
             Modal.Run(() => app.Inspectors[1].Close(OlInspectorClose.olDiscard));
             Assert.Null(handler());
+            // A contact of another form opened next to a client gets no handler: the client's is not moved onto it.
+            contact.MessageClass = "IPM.Contact.Other";
+            Modal.Run(() => client.Display(false));
+            Modal.Run(() => contact.Display(false));
+            Assert.Null(handler());
             addin.OnDisconnection(ext_DisconnectMode.ext_dm_UserClosed, ref custom);
         }
 
@@ -243,6 +248,14 @@ namespace RECM.Tests
             Reopen();
             Assert.Equal(new object[] { "North", "South", Globals.EditItemText },
                 Enumerable.Range(0, 3).Select(i => C(Info, "cboArea").get_List(i, 0)));
+
+            // A kept list is replaced whatever order the lists were added in.
+            var manager = new ComboManager();
+            foreach (string id in new[] { "c", "a", "b" })
+                manager.Add(new ComboValues { ComboID = id });
+            var replaced = new ComboValues { ComboID = "c" };
+            Assert.True(manager.Update(replaced));
+            Assert.Same(replaced, manager.Get("c"));
         }
 
         [Fact]

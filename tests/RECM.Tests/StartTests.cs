@@ -237,7 +237,8 @@ namespace RECM.Tests
         [Theory]
         [InlineData("agent@example.com", "AB-CDEF-GHIJ-KL", "Invalid registration info")]
         [InlineData("nobody", "Invalid email", "Please enter a valid e-mail address.")]
-        public void Import_refuses_a_wrong_template_key_and_removes_the_unpacked_files(string email, string key, string refusal)
+        [InlineData(null, null, "Could not open file or file not in the correct format.")] // no template inside
+        public void Import_refuses_a_wrong_template_or_key_and_removes_the_unpacked_files(string email, string key, string refusal)
         {
             string source = Path.Combine(Path.GetTempPath(), "recm-tmz"), tmz = Path.Combine(Path.GetTempPath(), "Open House.tmz");
             string unpacked = Path.Combine(Path.GetTempPath(), "Open House");
@@ -247,7 +248,10 @@ namespace RECM.Tests
             File.WriteAllText(Path.Combine(source, "Attachments", "flyer.txt"), "flyer");
             var template = new Template { TemplateKey = "open-house", Campaign = REClientManager.Campaigns.CampaignFactory.GetNewCampaign() };
             template.Campaign.ID = Guid.NewGuid().ToString();
-            ObjectXMLSerializer<Template>.Save(template, Path.Combine(source, "template"), SerializedFormat.Binary);
+            if (email == null)
+                File.WriteAllText(Path.Combine(source, "template"), "not a template");
+            else
+                ObjectXMLSerializer<Template>.Save(template, Path.Combine(source, "template"), SerializedFormat.Binary);
             new ICSharpCode.SharpZipLib.Zip.FastZip().CreateZip(tmz, source, true, null);
             Start();
             dialogs.Clear();
@@ -266,7 +270,7 @@ namespace RECM.Tests
                 }
             });
 
-            Assert.Equal(new[] { "DialogForm", "TemplateRegistration", refusal }, dialogs);
+            Assert.Equal(email == null ? new[] { "DialogForm", refusal } : new[] { "DialogForm", "TemplateRegistration", refusal }, dialogs);
             Assert.False(Directory.Exists(unpacked));
             Assert.False(File.Exists(Path.Combine(Recm, "Campaigns", template.Campaign.ID)));
         }

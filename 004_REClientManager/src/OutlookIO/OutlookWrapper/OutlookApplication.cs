@@ -229,7 +229,7 @@ namespace OutlookIO.OutlookWrapper
                     }
 
                     //Add 'Convert from RECM' sub menu item
-                    this.convertFromRECM = this.FindButton(this.recmMenu, OutlookApplication.ConvertFromRECMTag);
+                    this.convertFromRECM = this.FindButton(this.convert, OutlookApplication.ConvertFromRECMTag);
                     if (this.convertFromRECM == null)
                     {
                         this.convertFromRECM = this.AddButton(this.convert,
@@ -244,7 +244,7 @@ namespace OutlookIO.OutlookWrapper
                     this.HookEvents(this.convertFromRECM);
 
                     //Add 'Convert to RECM' sub menu item
-                    this.convertToRECM = this.FindButton(this.recmMenu, OutlookApplication.ConvertToRECMTag);
+                    this.convertToRECM = this.FindButton(this.convert, OutlookApplication.ConvertToRECMTag);
                     if (this.convertToRECM == null)
                     {
                         this.convertToRECM = this.AddButton(this.convert,
@@ -272,7 +272,7 @@ namespace OutlookIO.OutlookWrapper
                     }
 
                     //Add Campaign List menu
-                    this.campaignList = this.FindButton(this.recmMenu, OutlookApplication.CampaignListTag);
+                    this.campaignList = this.FindButton(this.campaign, OutlookApplication.CampaignListTag);
                     if (this.campaignList == null)
                     {
                         this.campaignList = this.AddButton(this.campaign,
@@ -288,7 +288,7 @@ namespace OutlookIO.OutlookWrapper
 
 
                     //Add pre-built campaign
-                    this.campaignImport = this.FindButton(this.recmMenu, OutlookApplication.CampaignImportTag);
+                    this.campaignImport = this.FindButton(this.campaign, OutlookApplication.CampaignImportTag);
                     if (this.campaignImport == null)
                     {
                         this.campaignImport = this.AddButton(this.campaign,
@@ -594,6 +594,8 @@ namespace OutlookIO.OutlookWrapper
                             OpenedItemsEntryIDs.Add(contact.EntryID);
                         }
 
+                        // A window of another form gets no handler; the last window's handler is not reused.
+                        this.formHandler = null;
                         switch (contact.FormDescription.MessageClass)
                         {
                             case "IPM.Contact.RECMClients":
@@ -783,6 +785,7 @@ namespace OutlookIO.OutlookWrapper
         private void ImportPreBuiltCampaigns()
         {
             Log.LogInfo(GeneralCategory, "Entering OutlookApplication::ImportPreBuiltCampaigns()");
+            string tempPath = null;
             try
             {
                 try
@@ -799,7 +802,7 @@ namespace OutlookIO.OutlookWrapper
                         AppDomain.CurrentDomain.AssemblyResolve += new ResolveEventHandler(CurrentDomain_AssemblyResolve);
 
                         FastZip zp = new FastZip(); 
-                        string tempPath =  Path.Combine(Path.GetTempPath(), Path.GetFileNameWithoutExtension(ofd.SafeFileName)); 
+                        tempPath =  Path.Combine(Path.GetTempPath(), Path.GetFileNameWithoutExtension(ofd.SafeFileName)); 
                         
                         if (!Directory.Exists(tempPath))
                         {
@@ -849,6 +852,9 @@ namespace OutlookIO.OutlookWrapper
                             if (folders != null && folders.Length > 0)
                             { 
                                 string attachmentFolder = string.Format("{0}_Attachment",serializedFile);                                
+                                // A campaign imported again replaces its attachments with the template's.
+                                if (Directory.Exists(attachmentFolder))
+                                    Directory.Delete(attachmentFolder, true);
                                 Directory.Move(folders[0], attachmentFolder);
                             }
 
@@ -866,6 +872,8 @@ namespace OutlookIO.OutlookWrapper
                     MessageBox.Show("Could not open file or file not in the correct format.", "RECM", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     Log.LogInfo(GeneralCategory, "Could not open file or file not in the correct format");
                     Log.LogError(GeneralCategory, ex);
+                    if (tempPath != null && Directory.Exists(tempPath))
+                        Directory.Delete(tempPath, true);
                 }
             }
             finally
