@@ -45,6 +45,8 @@ namespace REClientManager.WindowsForms
 
         private void Campaign_Load(object sender, EventArgs e)
         {
+            // The name is read once: Initialize runs again after edits and imports, and keeps a typed name.
+            this.txtCampaignName.Text = this.campaignObject.Subject;
             Initialize();
         }
 
@@ -53,7 +55,6 @@ namespace REClientManager.WindowsForms
             try
             {
                 this.lvCampaignItems.Items.Clear();
-                this.txtCampaignName.Text = this.campaignObject.Subject;
 
                 foreach (Campaigns.CampaignItem campaignItem in this.campaignObject.CampaignItems)
                 {
@@ -80,7 +81,7 @@ namespace REClientManager.WindowsForms
                 lvCampaignItems.Sort(3, SortOrder.Ascending);
                 lvCampaignItems.Sort(2, SortOrder.Ascending);
                 this.lvCampaignItems.SelectedItems.Clear();
-                // This must stay after the name is set above. Setting Text fires TextChanged,
+                // This must stay after the name is set in Load. Setting Text fires TextChanged,
                 // which enables Apply, and a freshly loaded campaign must not look modified.
                 btnApply.Enabled = false;
             }

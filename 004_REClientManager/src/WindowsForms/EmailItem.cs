@@ -240,6 +240,7 @@ namespace REClientManager.WindowsForms
                     txtTo.Text = dlog.To;
                     txtCC.Text = dlog.Cc;
                 }
+                dlog.Dispose();
             }
             catch (System.Exception ex)
             {
@@ -296,7 +297,7 @@ namespace REClientManager.WindowsForms
         {
             if (defaultAccount != null)
             {
-                cboAccount.SelectedText = defaultAccount;
+                cboAccount.SelectedItem = defaultAccount;
             }
             else
             {
@@ -320,10 +321,10 @@ namespace REClientManager.WindowsForms
 
             foreach (string emailAddr in emailAddrs)
             {
-                // An empty entry ends the check. Since the text ends with "; ", the final empty
-                // piece stops the loop, and an empty line leaves match false and fails.
+                // An empty entry is skipped. Since the text ends with "; ", the final piece is
+                // empty, and an empty line leaves match false and fails.
                 if (string.IsNullOrEmpty(emailAddr.Trim()))
-                    break;                    
+                    continue;                    
 
                 if (regex.IsMatch(emailAddr.Trim()))
                 {

@@ -66,9 +66,9 @@ namespace REClientManager.WindowsForms
 
         private void InstallLocationChouser_FormClosing(object sender, FormClosingEventArgs e)
         {
-            // While Result is still No the close is cancelled, so the dialog stays open until a
-            // button sets a location.
-            if (Result == RECMFoldersLocation.NotSelected)
+            // While Result is still NotSelected a close by the user is cancelled, so the dialog
+            // stays open until a button sets a location; Windows' shutdown or an exit still closes it.
+            if (Result == RECMFoldersLocation.NotSelected && e.CloseReason == CloseReason.UserClosing)
             {
                 e.Cancel = true;
             }

@@ -218,7 +218,7 @@ namespace REClientManager.WindowsForms
             // label4
             // 
             this.label4.AutoSize = true;
-            this.label4.Location = new System.Drawing.Point(1, 43);
+            this.label4.Location = new System.Drawing.Point(1, 7);
             this.label4.Name = "label4";
             this.label4.Size = new System.Drawing.Size(55, 13);
             this.label4.TabIndex = 36;
