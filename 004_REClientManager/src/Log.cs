@@ -64,13 +64,11 @@ namespace REClientManager
                             {
                                 // The factory resolves types by name; inside an add-in host the
                                 // probing path is the host's folder, so the handler maps requests
-                                // onto assemblies already loaded here. It is removed right after
-                                // Create, but an exception from Create leaves it attached.
+                                // onto assemblies already loaded here. It is removed once Create
+                                // returns or throws.
                                 AppDomain.CurrentDomain.AssemblyResolve +=
                                     new ResolveEventHandler(CurrentDomain_AssemblyResolve);
                                 writer = factory.Create();
-                                AppDomain.CurrentDomain.AssemblyResolve -=
-                                    new ResolveEventHandler(CurrentDomain_AssemblyResolve);
                             }
                             catch (ConfigurationErrorsException ce)
                             {
@@ -79,6 +77,11 @@ namespace REClientManager
                                 // callers in this class swallow it, so a bad config silently
                                 // disables logging.
                                 throw;
+                            }
+                            finally
+                            {
+                                AppDomain.CurrentDomain.AssemblyResolve -=
+                                    new ResolveEventHandler(CurrentDomain_AssemblyResolve);
                             }
                         }
                     }

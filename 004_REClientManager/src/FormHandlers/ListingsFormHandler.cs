@@ -444,8 +444,7 @@ namespace REClientManager.FormHandlers
         }
 
         /// <summary>
-        /// The first attachment whose file name contains the selected text is opened. Names that
-        /// overlap can therefore open the wrong file.
+        /// The first attachment whose file name is the selected text is opened.
         /// </summary>
         private void ListboxAttachments_DoubleClick(ReturnBoolean cancel)
         {
@@ -454,7 +453,7 @@ namespace REClientManager.FormHandlers
             object oItemSelected = listboxAttachments.Value;
             foreach (Attachment item in attachments)
             {
-                if (item.FileName.Contains(oItemSelected.ToString()))
+                if (item.FileName == oItemSelected.ToString())
                 {
                     template1.Open(item.FilePath, true);
                     break;
@@ -564,7 +563,7 @@ namespace REClientManager.FormHandlers
 
         /// <summary>
         /// A missing file or folder gives an empty list, and a missing folder is also created.
-        /// Other load errors are shown and logged and leave the list unchanged.
+        /// Other load errors are shown and logged and give an empty list too.
         /// </summary>
         private void DeserializeAttachments()
         {
@@ -591,6 +590,7 @@ namespace REClientManager.FormHandlers
                 MessageBox.Show(string.Format(ex.ToString()), "RECM",
                   MessageBoxButtons.OK, MessageBoxIcon.Error);
                 Log.LogError(GeneralCategory, ex);
+                attachments = new List<Attachment>();
             }
             Log.LogInfo(GeneralCategory, "Exiting ListingsFormHandler::DeserializeAttachments()");
         }
@@ -1879,6 +1879,8 @@ namespace REClientManager.FormHandlers
             Size newSize = new Size((int)(100 * ratio), 100);
             System.Drawing.Image bitmap = new System.Drawing.Bitmap(sourceBitmap, newSize);
             img.Picture = Support.ImageToIPicture(bitmap) as StdPicture;
+            // The picture holds its own copy of the thumbnail.
+            bitmap.Dispose();
             // The source is disposed after the thumbnail copy is made. Image.FromFile keeps the
             // file locked until disposal, which would block DeleteImage from removing it.
             sourceBitmap.Dispose();
@@ -2104,6 +2106,7 @@ namespace REClientManager.FormHandlers
                 Size newSize = new Size((int)(100 * ratio), 100);
                 System.Drawing.Image bitmap = new System.Drawing.Bitmap(sourceBitmap, newSize);
                 image.Picture = Support.ImageToIPicture(bitmap) as StdPicture;
+                bitmap.Dispose();
                 sourceBitmap.Dispose();
 
                 Control c1 = image as Control;

@@ -377,6 +377,7 @@ namespace REClientManager.FormHandlers
                 StringBuilder message = new StringBuilder();
                 message.Append("Please enter transaction name");
                 MessageBox.Show(message.ToString(), "RECM", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                Utils.CloseItem(client, true);
                 Log.LogInfo(GeneralCategory, "Exiting PurchasesFormHandler::CiEvents_Write()");
                 return;
             }
@@ -2540,8 +2541,7 @@ namespace REClientManager.FormHandlers
         }
 
         /// <summary>
-        /// Opens the first attachment whose FileName contains the selected text. If one name
-        /// contains another, the earlier match wins.
+        /// Opens the first attachment whose FileName is the selected text.
         /// </summary>
         private void ListboxAttachments_DoubleClick(ReturnBoolean cancel)
         {
@@ -2552,7 +2552,7 @@ namespace REClientManager.FormHandlers
 
             foreach (Attachment attach in attachments)
             {
-                if (attach.FileName.Contains(attachName.ToString()))
+                if (attach.FileName == attachName.ToString())
                 {
                     template.Open(attach.FilePath, true);
                     break;
@@ -2674,8 +2674,7 @@ namespace REClientManager.FormHandlers
             string filePath = Path.Combine(path, "PurchaseAttachments");
 
             // A missing file or folder starts an empty list, and the folder is created. Any other
-            // error is shown and logged, and the attachments field keeps whatever value it had
-            // before.
+            // error is shown and logged, and starts an empty list too.
             try
             {
                 attachments = ObjectXMLSerializer<List<Attachment>>.Load(filePath, SerializedFormat.Document);
@@ -2694,6 +2693,7 @@ namespace REClientManager.FormHandlers
             {
                 MessageBox.Show(string.Format(ex.ToString()), "RECM", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 Log.LogError(GeneralCategory, ex);
+                attachments = new List<Attachment>();
             }
 
             Log.LogInfo(GeneralCategory, "Exiting PurchasesFormHandler::DeserializeAttachments()");

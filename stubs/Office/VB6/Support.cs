@@ -5,10 +5,10 @@ namespace Microsoft.VisualBasic.Compatibility.VB6
 {
     public static partial class Support
     {
-        /// <summary>A stdole.StdPicture holding the image.</summary>
+        /// <summary>A stdole.StdPicture holding its own copy of the image.</summary>
         public static object ImageToIPicture(System.Drawing.Image img)
         {
-            return img == null ? null : new StdPicture(img);
+            return img == null ? null : new StdPicture(new System.Drawing.Bitmap(img));
         }
     }
 }
