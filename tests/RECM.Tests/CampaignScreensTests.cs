@@ -115,6 +115,8 @@ namespace RECM.Tests
             var lv = Ctl<ListView>(editor, "lvCampaignItems");
             Assert.Equal(new[] { "Email", "Task", "Appointment" }, lv.Items.Cast<ListViewItem>().Select(i => i.Text));
 
+            // A name typed before an item is edited is kept.
+            Ctl<TextBox>(editor, "txtCampaignName").Text = " Buyers ";
             Select(lv, 1);
             Modal.Answer(() => Call(editor, "LvCampaignItems_ItemActivate"), f =>
             {
@@ -123,7 +125,6 @@ namespace RECM.Tests
             });
             Assert.Equal(new[] { "btnAddAppoitment", "btnAddEmail", "Call back" }, lv.Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text));
 
-            Ctl<TextBox>(editor, "txtCampaignName").Text = " Buyers ";
             Call(editor, "BtnApply_Click");
             var saved = ObjectXMLSerializer<REClientManager.Campaigns.Campaign>.Load(editor.FileName, SerializedFormat.Document);
             Assert.Equal("Buyers", saved.Subject);
