@@ -381,7 +381,7 @@ namespace REClientManager.WindowsForms
 
             foreach (string emailAddr in emailAddrs)
             {
-                // Unlike the To line, empty entries are skipped, so an empty Cc line passes
+                // Empty entries are skipped as on the To line, but here an empty Cc line passes
                 // validation.
                 if (string.IsNullOrEmpty(emailAddr.Trim()))
                     continue;
